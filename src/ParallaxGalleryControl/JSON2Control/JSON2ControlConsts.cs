@@ -1,0 +1,3 @@
+namespace ParallaxGalleryControl.JSON2Control
+{
+}
