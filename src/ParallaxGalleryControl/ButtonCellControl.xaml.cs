@@ -1,4 +1,3 @@
-using Windows.Media.Playback;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using static ParallaxGalleryControl.ButtonCellControl_799a44c67486f12e43f99e851351871aXamlApplyExtensions;

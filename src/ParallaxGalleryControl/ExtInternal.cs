@@ -2,8 +2,6 @@ using ParallaxGalleryControl;
 using System;
 using System.Collections.Generic;
 using Windows.Foundation;
-using Windows.Graphics.Imaging;
-using Windows.Storage;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
@@ -12,7 +10,6 @@ using Windows.UI.Xaml.Media.Animation;
 using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Navigation;
 using dalnefen.Toolkit14;
-using MoviesFinder;
 using Windows.UI.Xaml.Shapes;
 namespace ParallaxGalleryControl
 {
@@ -26,7 +23,7 @@ namespace ParallaxGalleryControl
         /// Depth-first, pre-order walk that yields every descendant of type T, including matches
         /// nested inside other matches; a null root yields nothing.
         /// </summary>
-        public static IEnumerable<T> FindVisualChilds<T>(DependencyObject depObj) where T : DependencyObject
+        public static IEnumerable<T> FindVisualChilds<T>(this DependencyObject depObj) where T : DependencyObject
         {
             if (depObj == null)
             {

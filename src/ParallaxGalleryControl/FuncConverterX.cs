@@ -1,8 +1,8 @@
-using dalnefen.iOS.Foundation;
-using dalnefen.Toolkit;
-using dalnefen.Toolkit14.SetttingsGroup;
+using dalnefen.Toolkit14;
+using static dalnefen.Toolkit14.SetttingsGroup;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Humanizer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +11,6 @@ using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Data;
 using Windows.UI.Xaml.Media;
-using ZionSdk.Common;
 
 namespace ParallaxGalleryControl
 {

@@ -2,10 +2,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.ComponentModel;
 using System.IO;
-using Uno.Extensions;
-using Uno.Logging;
 using Windows.Foundation;
-using Windows.Foundation.Collections;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Controls.Primitives;
@@ -16,7 +13,6 @@ using Windows.UI.Xaml.Navigation;
 
 namespace ParallaxGalleryControl
 {
-    [JSONView(UIHint = "GenericJSON2Control")]
     public sealed partial class GenericJSON2Control : UserControl, INotifyPropertyChanged, JSONViewUpdater
     {
         /// <summary>

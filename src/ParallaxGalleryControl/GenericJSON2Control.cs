@@ -4,7 +4,6 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.ComponentModel;
 using Windows.Foundation;
-using Windows.Foundation.Collections;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Controls.Primitives;

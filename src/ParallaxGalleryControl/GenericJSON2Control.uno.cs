@@ -5,7 +5,6 @@ using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Controls.Primitives;
 using Windows.UI.Xaml.Data;
-using Windows.UI.Xaml.Documents;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
@@ -18,7 +17,6 @@ using Humanizer.Localisation;
 
 namespace ParallaxGalleryControl
 {
-    [JSONView(UIHint = "GenericJSON2Control")]
     public sealed partial class GenericJSON2Control : UserControl, INotifyPropertyChanged, JSONViewUpdater
     {
         /// <summary>

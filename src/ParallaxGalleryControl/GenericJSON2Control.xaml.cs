@@ -1,5 +1,4 @@
 using System;
-using JSON.View.Library.Uno;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Controls.Primitives;
@@ -7,7 +6,6 @@ using Windows.UI.Xaml.Data;
 
 namespace ParallaxGalleryControl
 {
-	[JSONView(UIHint = "GenericJSON2Control")]
 	public sealed partial class GenericJSON2Control : Windows.UI.Xaml.Controls.UserControl, System.ComponentModel.INotifyPropertyChanged, JSONViewUpdater
 	{
 		private Grid placeholder;
@@ -20,18 +18,6 @@ namespace ParallaxGalleryControl
 		}
 
 		private static IValueConverter FuncConverter => (IValueConverter)Application.Current.Resources["FuncConverter"];
-
-		private Binding CreateItemBinding(string converterParameter)
-		{
-			return new Binding
-			{
-				Source = this,
-				Path = new PropertyPath(nameof(Item)),
-				Mode = BindingMode.OneTime,
-				Converter = FuncConverter,
-				ConverterParameter = converterParameter
-			};
-		}
 
 		private void SetUpPlaceholder(Grid grid)
 		{

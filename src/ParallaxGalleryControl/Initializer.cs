@@ -1,7 +1,4 @@
-using dalnefen.ScorpioPlayer.Core.Playback.Extension;
-using dalnefen.ScorpioPlayer.Core.Playback.Extension.Common;
 using dalnefen.Toolkit14;
-using MoviesFinder;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

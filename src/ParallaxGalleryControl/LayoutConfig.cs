@@ -1,6 +1,7 @@
 using Windows.UI.Xaml;
 using System;
 using System.Collections.Generic;
+using dalnefen.Toolkit14;
 
 namespace ParallaxGalleryControl
 {

@@ -1,3 +1,4 @@
+using System;
 using dalnefen.Toolkit14;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;

@@ -1,11 +1,8 @@
 using dalnefen.Toolkit14;
-using dalnefen.Toolkit14.SetttingsGroup;
-using ParallaxGalleryControl.Template10.Interfaces;
+using static dalnefen.Toolkit14.SetttingsGroup;
 using System;
 using System.ComponentModel;
 using System.Linq;
-using Windows.Graphics.Display;
-using Windows.System;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Media;

@@ -14,8 +14,6 @@ using Windows.UI.Xaml.Navigation;
 using dalnefen.Toolkit14;
 using dalnefen.ToolkitRT;
 using Humanizer;
-using Windows.Storage.Streams;
-using Windows.System;
 
 namespace ParallaxGalleryControl
 {

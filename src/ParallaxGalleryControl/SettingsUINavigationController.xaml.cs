@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using dalnefen.Toolkit;
 using System.Threading.Tasks;
 using Uno.UI.Xaml;
 using dalnefen.Toolkit14;
@@ -13,13 +12,11 @@ using Windows.UI.Xaml.Data;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Media.Animation;
-using dalnefen.Toolkit14.Commands;
-using dalnefen.Toolkit14.SettingsUI;
-using dalnefen.Toolkit.Controls;
 using System.Numerics;
 using Newtonsoft.Json.Linq;
 using Uno.UI;
 using Windows.Foundation;
+using Extension = System.SystemExtension;
 
 namespace ParallaxGalleryControl
 {
@@ -375,7 +372,7 @@ namespace ParallaxGalleryControl
                             // are left out.
                             if (result == null || !result.OK)
                             {
-                                ExtInternal.BuildMenu(item.Values.Where(c => c.DefaultValue.IsNotEmptyItems()).ToArray(), ExtensionMenuItemSelected, c => c.Translate() ?? "", this.morebtn);
+                                ExtInternal.BuildMenu(item.Values.Where(c => c.DefaultValue.IsNotEmptyItems()).ToArray(), ExtensionMenuItemSelected, c => c.Translate() ?? "", this.morebtn, null);
                             }
                         };
                     }

@@ -2,7 +2,7 @@ using dalnefen.Toolkit14;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.SystemExtension;
+using static System.SystemExtension;
 using System.Threading.Tasks;
 using Windows.UI.Core;
 using Windows.UI.Xaml;

@@ -1,6 +1,6 @@
 using dalnefen.Toolkit14;
 using System.ComponentModel;
-using System.SystemExtension;
+using System;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Controls;
 

@@ -7,7 +7,7 @@ using Windows.UI.Xaml.Media;
 
 namespace System
 {
-    public static class systemextension
+    public static partial class SystemExtension
     {
         /// <summary>
         /// Reads "#RRGGBB" or "RRGGBB" as hex pairs; any characters after six are ignored. A string

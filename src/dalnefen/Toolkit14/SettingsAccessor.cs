@@ -1,4 +1,3 @@
-using Microsoft.Toolkit.Uwp.Helpers;
 
 namespace dalnefen.Toolkit14
 {

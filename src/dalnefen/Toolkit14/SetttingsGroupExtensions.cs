@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Toolkit.Uwp.Helpers;
 
 namespace dalnefen.Toolkit14
 {
