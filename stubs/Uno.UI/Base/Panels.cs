@@ -272,5 +272,6 @@ namespace Windows.UI.Xaml.Media
         public static DependencyObject GetParent(DependencyObject reference) => (reference as UIElement)?.VisualParent;
         public static DependencyObject GetChild(DependencyObject reference, int childIndex) => ((UIElement)reference).VisualChildren[childIndex];
         public static int GetChildrenCount(DependencyObject reference) => (reference as UIElement)?.VisualChildren.Count ?? 0;
+        public static IReadOnlyList<Controls.Primitives.Popup> GetOpenPopups(Window window) => Controls.Primitives.Popup.OpenPopups.ToArray();
     }
 }
