@@ -112,7 +112,7 @@ namespace ParallaxGalleryControl
 
         public TabViewItem CurrentItem { get; set; }
 
-        private bool _horizontal { get => this.BarPosition == "Left" || this.BarPosition == "Right"; }
+        private bool _horizontal { get => this.BarPosition?.ToUpper() is "LEFT" or "RIGHT"; }
 
         public bool IsIOS { get { return false; } }
 
