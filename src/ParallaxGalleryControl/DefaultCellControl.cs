@@ -52,6 +52,7 @@ namespace ParallaxGalleryControl
 					SelectedItem = item
 				});
 			this.Loaded += DefaultCellControl_Loaded;
+			this.Tapped += DefaultCellControl_Tapped;
 		}
 
 		/// <summary>

@@ -26,6 +26,7 @@ namespace ParallaxGalleryControl
         /// Guards the one-shot callback and source frame while the slide-out completion runs.
         /// </summary>
         object _lockerStartAnimator = new object();
+        RoutedEventHandler _saveHandler;
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         public event System.EventHandler<SettingsEntrySelectEventArgs> ItemSelected;
         public static bool AutoFocus = false;
@@ -105,7 +106,8 @@ namespace ParallaxGalleryControl
                                 if (v.Type == "NativeHandler" && v.DefaultValue == "SaveNewServer")
                                 {
                                     this.savebtn.Visibility = Visibility.Visible;
-                                    this.savebtn.Click += async (c, d) =>
+                                    this.savebtn.Click -= this._saveHandler;
+                                    this.savebtn.Click += this._saveHandler = async (c, d) =>
                                     {
                                         var handlerCall = Initializer.CurrentOption.NativeHandlerExecutor?.Invoke("SaveNewServer", new SetttingsGroupEventArgs() { UISource = this, Group = g, SelectedItem = new SetttingsGroup.Item() { Type = "NativeHandler", DefaultValue = "SaveNewServer" }, Indicator = this.GetIndicator });
                                         if (handlerCall != null)

@@ -59,7 +59,13 @@ namespace Uno.UI.Xaml.Markup
             var t = XamlTarget.From(serviceProvider);
             var path = Path ?? "";
             if (t.Event != null)
-                return XamlEvents.ForXBind(t.Event.EventHandlerType, ctx, path);
+            {
+                // Hooked on the first Loading, in XAML order with the other x:Binds, so setting a range first raises nothing.
+                var handler = XamlEvents.ForXBind(t.Event.EventHandlerType, ctx, path);
+                var (ev, target, hooked) = (t.Event, t.Object, false);
+                ctx.OnLoading(() => { if (!hooked) { hooked = true; ev.AddEventHandler(target, handler); } });
+                return XamlFileLoader.NoValue(null);
+            }
             if (t.Object is DependencyObject d && t.Property != null)
             {
                 var b = new Binding { IsXBind = true, Path = new PropertyPath(path), Mode = Mode, Converter = Converter, ConverterParameter = ConverterParameter };

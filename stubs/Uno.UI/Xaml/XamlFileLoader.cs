@@ -272,6 +272,9 @@ namespace Uno.UI.Xaml
             public override object Load(XamlReader xamlReader, IServiceProvider serviceProvider)
             {
                 var nodes = new XamlNodeList(xamlReader.SchemaContext);
+                // The prefixes in scope go first, so that type names in the template (a Style's TargetType) resolve when it is built.
+                if (serviceProvider.GetService(typeof(IXamlNamespaceResolver)) is IXamlNamespaceResolver ns)
+                    foreach (var d in ns.GetNamespacePrefixes()) nodes.Writer.WriteNamespace(d);
                 XamlServices.Transform(xamlReader, nodes.Writer);
                 var outer = XamlLoadContext.Current;
                 var ancestors = outer.Chain();
