@@ -205,21 +205,7 @@ namespace Windows.UI.Xaml.Data
                 return true;
             }
             if (type.IsInstanceOfType(value)) return true;
-            var u = Nullable.GetUnderlyingType(type) ?? type;
-            try
-            {
-                if (ParentBinding.IsXBind && value is bool bv && u == typeof(Visibility)) result = bv ? Visibility.Visible : Visibility.Collapsed;
-                else if (u == typeof(string)) result = System.Convert.ToString(value, CultureInfo.InvariantCulture);
-                else if (u.IsEnum) result = value is string s ? Enum.Parse(u, s, true) : Enum.ToObject(u, value);
-                else if (TypeDescriptor.GetConverter(u) is { } tc && tc.CanConvertFrom(value.GetType())) result = tc.ConvertFrom(null, CultureInfo.InvariantCulture, value);
-                else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(u)) result = System.Convert.ChangeType(value, u, CultureInfo.InvariantCulture);
-                else return false;
-                return true;
-            }
-            catch (Exception e) when (e is FormatException or InvalidCastException or ArgumentException or NotSupportedException or OverflowException)
-            {
-                return false;
-            }
+            return ValueConversion.TryConvert(value, Nullable.GetUnderlyingType(type) ?? type, ParentBinding.IsXBind, out result);
         }
 
         /// <summary>TwoWay: writes the target's value back to the end of the path (through ConvertBack when there is a converter).</summary>
@@ -246,6 +232,30 @@ namespace Windows.UI.Xaml.Data
             if (b.Converter != null) value = b.Converter.ConvertBack(value, type, b.ConverterParameter, "");
             if (!TryCoerce(value, type, out var c) || c == DependencyProperty.UnsetValue) return;
             if (prop != null) prop.SetValue(_leafOwner, c); else field.SetValue(_leafOwner, c);
+        }
+    }
+
+    /// <summary>Converts a non-null value to a property's (non-nullable) type: strings through type converters, enums,
+    /// IConvertible, and bool -> Visibility where asked.</summary>
+    internal static class ValueConversion
+    {
+        internal static bool TryConvert(object value, Type u, bool boolToVisibility, out object result)
+        {
+            result = value;
+            try
+            {
+                if (boolToVisibility && value is bool bv && u == typeof(Visibility)) result = bv ? Visibility.Visible : Visibility.Collapsed;
+                else if (u == typeof(string)) result = System.Convert.ToString(value, CultureInfo.InvariantCulture);
+                else if (u.IsEnum) result = value is string s ? Enum.Parse(u, s, true) : Enum.ToObject(u, value);
+                else if (TypeDescriptor.GetConverter(u) is { } tc && tc.CanConvertFrom(value.GetType())) result = tc.ConvertFrom(null, CultureInfo.InvariantCulture, value);
+                else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(u)) result = System.Convert.ChangeType(value, u, CultureInfo.InvariantCulture);
+                else return false;
+                return true;
+            }
+            catch (Exception e) when (e is FormatException or InvalidCastException or ArgumentException or NotSupportedException or OverflowException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -193,21 +193,12 @@ namespace Uno.UI.Xaml
             if (value == null) return !type.IsValueType || Nullable.GetUnderlyingType(type) != null;
             if (type.IsInstanceOfType(value)) return true;
             var u = Nullable.GetUnderlyingType(type) ?? type;
-            try
+            if (value is Windows.UI.Color color && u.IsAssignableFrom(typeof(Windows.UI.Xaml.Media.SolidColorBrush)))
             {
-                if (value is bool b && u == typeof(Visibility)) result = b ? Visibility.Visible : Visibility.Collapsed;
-                else if (value is Windows.UI.Color color && u.IsAssignableFrom(typeof(Windows.UI.Xaml.Media.SolidColorBrush))) result = new Windows.UI.Xaml.Media.SolidColorBrush(color);
-                else if (u == typeof(string)) result = System.Convert.ToString(value, CultureInfo.InvariantCulture);
-                else if (u.IsEnum) result = value is string s ? Enum.Parse(u, s, true) : Enum.ToObject(u, value);
-                else if (TypeDescriptor.GetConverter(u) is { } tc && tc.CanConvertFrom(value.GetType())) result = tc.ConvertFrom(null, CultureInfo.InvariantCulture, value);
-                else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(u)) result = System.Convert.ChangeType(value, u, CultureInfo.InvariantCulture);
-                else return false;
+                result = new Windows.UI.Xaml.Media.SolidColorBrush(color);
                 return true;
             }
-            catch (Exception e) when (e is FormatException or InvalidCastException or ArgumentException or NotSupportedException or OverflowException)
-            {
-                return false;
-            }
+            return ValueConversion.TryConvert(value, u, true, out result);
         }
     }
 
