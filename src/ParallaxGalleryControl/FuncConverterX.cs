@@ -229,7 +229,7 @@ namespace ParallaxGalleryControl
                             return dt.Humanize();
                         }
                     }
-                    if (node == "Seconds")
+                    else if (node == "Seconds")
                     {
 
                         var sec = c.Properties()?.FirstOrDefault(c => c.Name == "Seconds")?.Value?.ToString() ?? string.Empty;

@@ -261,7 +261,7 @@ namespace ParallaxGalleryControl.Tests
         public void JsonFields_MissingOrEmpty_CollapseAndGiveEmptyText()
         {
             TestHost.Start();
-            var item = JObject.Parse(@"{""Empty"":"""",""Zero"":""0"",""Text"":""x"",""Seconds"":0,""Season"":1}");
+            var item = JObject.Parse(@"{""Empty"":"""",""Zero"":""0"",""Text"":""x"",""Seconds"":0,""Season"":1,""DateTime"":""yesterday""}");
             Assert.Equal(Visibility.Collapsed, Conv("JObjectVConverter_Missing", item));
             Assert.Equal(Visibility.Collapsed, Conv("JObjectVConverter_Empty", item));
             Assert.Equal(Visibility.Visible, Conv("JObjectVConverter_Zero", item));
@@ -270,6 +270,7 @@ namespace ParallaxGalleryControl.Tests
             Assert.Equal(0.0, Conv("JObjectDoubleConverter_Missing", item));
             Assert.Equal("", Conv("JObjectConverter_Missing", item));
             Assert.Equal("", Conv("JObjectConverter_Seconds", item));
+            Assert.Equal("", Conv("JObjectConverter_DateTime", item));
             Assert.Equal("", Conv("JObjectConverter_SE", item));
             Assert.Equal("", Conv("JObjectConverter_Button1", item));
             Assert.Equal(Array.Empty<string>(), Conv("JObjectConverter_Tags", item));
