@@ -38,7 +38,7 @@ static void Print(DependencyObject element)
             break;
         case Button { Content: string content }:
             Console.WriteLine($"<{content}>");
-            break;
+            return;
     }
     for (var i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
         Print(VisualTreeHelper.GetChild(element, i));

@@ -245,6 +245,7 @@ namespace ParallaxGalleryControl
                     var zz = _group.Settings.SelectMany(c => c.Items).ToArray();
 
                     Items.Clear();
+                    ItemsQueue = new Queue<SetttingsGroup.Item>(zz.Skip(20));
                     foreach (var c in zz.Take(20))
                     {
                         try

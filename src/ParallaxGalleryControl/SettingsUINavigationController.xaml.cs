@@ -749,6 +749,7 @@ namespace ParallaxGalleryControl
                 {
                     this._oneTimeGobackCallback.Invoke();
                     this._oneTimeGobackCallback = null;
+                    this.RaiseChanged("CanGoback");
                 }
                 else if (this.rootFrame2.CanGoBack)
                 {
@@ -771,6 +772,7 @@ namespace ParallaxGalleryControl
             {
                 this._oneTimeGobackCallback.Invoke();
                 this._oneTimeGobackCallback = null;
+                this.RaiseChanged("CanGoback");
                 return true;
             }
             if (this.rootFrame2.CanGoBack)

@@ -156,7 +156,11 @@ namespace ParallaxGalleryControl
                         foreach (var v in root.Children.OfType<FrameworkElement>().ToList())
                         {
                             if (v.Tag?.ToString() != "Internal")
+                            {
+                                if (v is TabViewItemControl old)
+                                    old.ChildContent = null;
                                 root.Children.Remove(v);
+                            }
                         }
 
 

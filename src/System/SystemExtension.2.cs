@@ -17,10 +17,11 @@ namespace System
         public static bool IsEmptyItems<T>(this IEnumerable<T> items) => !items.IsNotEmptyItems();
 
         /// <summary>
-        /// The number the text holds (invariant culture, so "0.5"), or null when it holds none.
+        /// The number the text holds (current culture, as ToString() writes it, then invariant, so "0.5"), or null when it holds none.
         /// </summary>
         public static double? AsDouble(this string str)
-            => double.TryParse(str?.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? d : null;
+            => double.TryParse(str?.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out var d)
+            || double.TryParse(str?.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : null;
 
         /// <summary>
         /// Reads JSON text as a T; text that is not valid JSON for T gives default.

@@ -71,11 +71,17 @@ namespace ParallaxGalleryControl.Tests
         {
             Start();
             TestHost.Settings.Values["V"] = "20";
-            var nav = Nav(Group("Root", It("V", "Slider", "0", It("MinValue", null, "10"), It("MaxValue", null, "50"))));
-            var s = nav.All<Slider>().Single(t => t.IsShown());
+            var g = Group("Root", It("V", "Slider", "0", It("MinValue", null, "10"), It("MaxValue", null, "50")));
+            var s = Nav(g).All<Slider>().Single(t => t.IsShown());
             Assert.Equal((10.0, 50.0, 20.0), (s.Minimum, s.Maximum, s.Value));
             s.Value = 30;
             Assert.Equal("30", TestHost.Settings.Values["V"]);
+            TestHost.InCulture("de-DE", () =>
+            {
+                s.Value = 12.5;
+                Assert.Equal("12,5", TestHost.Settings.Values["V"]);
+                Assert.Equal(12.5, Nav(g).All<Slider>().Single(t => t.IsShown()).Value);
+            });
         }
 
         [Fact]
@@ -100,7 +106,7 @@ namespace ParallaxGalleryControl.Tests
             var icon = It("I", "PageGroup"); icon.Extension = new PlatformExtension { FallbackIconUrl = "http://h/x/icon.png" };
             var font = It("F", "Default"); font.Extension = new PlatformExtension { iOS = new PlatformExtension.IOSExtension { Icon = "video" } };
             var nav = Nav(Group("Root", dflt, icon, font, It("T", "TimeSpan", "01:02:03"), It("B", "NativeHandlerButton", "Go")));
-            Assert.Equal(new[] { "Root title", "Root section", "D name", "Subtitle", "I name", "F name", "T name", "01:02:03" }, nav.Texts());
+            Assert.Equal(new[] { "Root title", "Root section", "D name", "Subtitle", "I name", "F name", "T name", "01:02:03", "B name" }, nav.Texts());
             var text = nav.All<DefaultCellControl>().Single().All<TextBlock>().First();
             Assert.Equal((TextAlignment.Center, Windows.UI.Color.FromArgb(255, 255, 0, 0)), (text.TextAlignment, ((SolidColorBrush)text.Foreground).Color));
             Assert.Equal("icon.png", requested);
@@ -128,6 +134,13 @@ namespace ParallaxGalleryControl.Tests
             nav.GoBackToRoot();
             Assert.Contains("Open", nav.Texts());
             Assert.False(nav.CanGoback);
+
+            var once = Group("Once");
+            once.Extension = new PlatformExtension { Droid = new PlatformExtension.DroidExtension { CanBack = "True" } };
+            nav = Nav(once);
+            Assert.True(HeaderButton(nav, "gobackbtn").IsShown());
+            Assert.True(nav.GoBack());
+            Assert.False(nav.CanGoback || HeaderButton(nav, "gobackbtn").IsShown());
         }
     
         static ButtonCellControl ButtonCell(SettingsUINavigationController nav, string key) => nav.All<ButtonCellControl>().Single(c => c.CellItem.Key == key);
@@ -316,6 +329,12 @@ namespace ParallaxGalleryControl.Tests
             Assert.Empty(TestHost.NativeCalls);
             cell.Pending();
             Assert.Equal("Animated", TestHost.NativeCalls.Single().Name);
+
+            nav.ReloadDataAsync().Wait();
+            Assert.Equal(20, grid.All<GridViewItem>().Count());
+            Thread.Sleep(1010);
+            sv.ChangeView(null, sv.ScrollableHeight, null);
+            Assert.Equal((40, items[20]), (grid.All<GridViewItem>().Count(), grid.All<GridViewItem>().ElementAt(20).Content));
         }
 
         [Fact]

@@ -78,7 +78,7 @@ namespace ParallaxGalleryControl.Tests
                 Episode = 5,
                 Button1 = new { Key = "Play", DisplayName = "Play it" },
             })));
-            Assert.Equal(new[] { "thumb of Film", "Film", "Sub", "S01E05", "HD", "2 days ago", "2 hours" }, card.Texts().ToArray());
+            Assert.Equal(new[] { "thumb of Film", "Film", "Sub", "S01E05", "HD", "2 days ago", "2 hours", "Play it" }, card.Texts().ToArray());
             var bar = card.All<ProgressBar>().Single();
             Assert.True(bar.IsShown());
             Assert.Equal(42, bar.Value);
@@ -97,6 +97,11 @@ namespace ParallaxGalleryControl.Tests
             Assert.Equal(new Thickness(0), ((Border)card.Content).BorderThickness);
             card.Update(true);
             Assert.Equal(new Thickness(3), ((Border)card.Content).BorderThickness);
+            TestHost.InCulture("de-DE", () =>
+            {
+                var progress = TestHost.Show(new GenericJSON2Control(Card(new { Title = "F", PercentageDouble = 42.5 }))).All<ProgressBar>().Single();
+                Assert.True(progress.IsShown() && progress.Value == 42.5);
+            });
         }
 
         [Fact]

@@ -63,6 +63,14 @@ namespace ParallaxGalleryControl.Tests
             tab.ReloadCurrentPage();
             Assert.True(tab.ForceReload);
             Assert.Equal(new[] { "CurrentItem", "CurrentItem" }, changed);
+
+            var fifth = new TabViewItem { Priority = 0, Key = "K0", Content = new Page(), BodyContent = new Border() };
+            tab.Items.Add(fifth);
+            tab.Apply();
+            Assert.Equal(new[] { fifth, items[1], items[0], items[2] }, Bar(tab));
+            Assert.Equal(Visibility.Visible, bar.Visibility);
+            new ButtonAutomationPeer(bar.Children.OfType<TabViewItemControl>().First().All<Button>().First()).Invoke();
+            Assert.Same(fifth.BodyContent, tab.CurrentBody);
         }
 
         [Theory]
@@ -126,10 +134,10 @@ namespace ParallaxGalleryControl.Tests
             Assert.Equal(new[] { "ms-appx:///2.png", "ms-appx:///1-on.png" }, new[] { Shown(0), Shown(1) });
         }
 
-        static (NavigationCapsule capsule, MenuItem[] items, List<MenuItem> picks) Capsule(Brush start = null)
+        static (NavigationCapsule capsule, MenuItem[] items, List<MenuItem> picks) Capsule(Brush start = null, params string[] keys)
         {
             TestHost.Start(more: o => o.BrushRequester = k => k == "NavigationCapsuleBackground" ? start : null);
-            var items = new[] { "A", "B", "C" }.Select(k => new MenuItem { Key = k, DisplayName = k }).ToArray();
+            var items = (keys.Length > 0 ? keys : new[] { "A", "B", "C" }).Select(k => new MenuItem { Key = k, DisplayName = k }).ToArray();
             var capsule = new NavigationCapsule { Items = new ObservableCollection<MenuItem>(items) };
             var picks = new List<MenuItem>();
             capsule.SelectionChanged += (s, m) => picks.Add(m);
@@ -141,17 +149,20 @@ namespace ParallaxGalleryControl.Tests
         public void Capsule_ClickThenGoRight_SelectsAndReports()
         {
             var first = new SolidColorBrush(Color.FromArgb(255, 0, 0, 200));
-            var (capsule, items, picks) = Capsule(first);
+            var (capsule, items, picks) = Capsule(first, "Day", "Week", "Month");
             Assert.Same(first, Named<Border>(capsule, "border1").Background);
             var buttons = capsule.All<Button>().ToArray();
-            Assert.Equal(new[] { "A", "B", "C" }, buttons.Select(b => b.Content));
+            Assert.Equal(new[] { "Day", "Week", "Month" }, buttons.Select(b => b.Content));
             picks.Clear();
             new ButtonAutomationPeer(buttons[1]).Invoke();
             Assert.Equal(new[] { items[1] }, picks);
             Assert.Equal(new[] { false, true, false }, items.Select(i => i.Selected));
+            var brick = Named<Border>(capsule, "brick");
+            Assert.True(brick.Width > 0 && brick.Width == buttons[1].ActualWidth);
             capsule.GoRight();
             Assert.Equal(new[] { items[1], items[2] }, picks);
             Assert.Equal(new[] { false, false, true }, items.Select(i => i.Selected));
+            Assert.True(brick.Width > buttons[1].ActualWidth && brick.Width == buttons[2].ActualWidth);
 
             var brush = new SolidColorBrush(Color.FromArgb(255, 200, 0, 0));
             Initializer.ChangeBrush("NavigationCapsuleBackground", brush);

@@ -51,6 +51,15 @@ namespace ParallaxGalleryControl.Tests
 
         public static IEnumerable<string> Texts(this DependencyObject root) => root.All<TextBlock>().Where(IsShown).Select(t => t.Text);
 
+        /// <summary>Runs the action under this current culture, then puts the old one back.</summary>
+        public static void InCulture(string name, Action action)
+        {
+            var old = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo(name);
+            try { action(); }
+            finally { System.Globalization.CultureInfo.CurrentCulture = old; }
+        }
+
         /// <summary>True when neither the element nor an ancestor is collapsed.</summary>
         public static bool IsShown(this UIElement element)
         {

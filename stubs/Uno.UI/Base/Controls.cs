@@ -61,6 +61,8 @@ namespace Windows.UI.Xaml.Controls
                 if (child is FrameworkElement fe) fe.DataContext = content;
                 _shownTemplate = template;
             }
+            else if (child == null && content != null)
+                child = new TextBlock { Text = content.ToString() };
             _shown = child;
             if (child != null) host.AddVisualChild(child);
         }
@@ -77,7 +79,7 @@ namespace Windows.UI.Xaml.Controls
         public object Content { get => GetValue(ContentProperty); set => SetValue(ContentProperty, value); }
         public DataTemplate ContentTemplate { get => (DataTemplate)GetValue(ContentTemplateProperty); set => SetValue(ContentTemplateProperty, value); }
 
-        /// <summary>The element showing the content: the ContentTemplate's root, or the content itself when it is an element.</summary>
+        /// <summary>The element showing the content: the ContentTemplate's root, the content itself when it is an element, or a TextBlock holding its text.</summary>
         public UIElement ContentTemplateRoot => _host.Shown;
 
         readonly ContentHost _host = new();

@@ -108,6 +108,7 @@ namespace Windows.UI.Xaml.Controls
                 for (int k = 0; k < e.OldItems.Count && e.OldStartingIndex < _items.Count; k++)
                 {
                     ItemsHost.Children.Remove((UIElement)_items[e.OldStartingIndex].Container);
+                    Release(_items[e.OldStartingIndex]);
                     _items.RemoveAt(e.OldStartingIndex);
                 }
                 OnItemsChanged();
@@ -120,6 +121,7 @@ namespace Windows.UI.Xaml.Controls
         {
             if (ItemsHost == null) return;
             ItemsHost.Children.Clear();
+            _items.ForEach(Release);
             _items.Clear();
             if (IsGrouped)
             {
@@ -133,6 +135,14 @@ namespace Windows.UI.Xaml.Controls
             else if (ItemsSource is IEnumerable source)
                 foreach (var item in source.Cast<object>().ToArray()) Insert(_items.Count, item);
             OnItemsChanged();
+        }
+
+        /// <summary>A dropped container lets go of its item, so an element the item's template shows can be shown again.</summary>
+        static void Release((object Item, DependencyObject Container) entry)
+        {
+            if (entry.Container == entry.Item) return;
+            if (entry.Container is ContentControl cc) cc.Content = null;
+            else if (entry.Container is ContentPresenter cp) cp.Content = null;
         }
 
         void Insert(int index, object item)
