@@ -20,8 +20,11 @@ namespace System
         /// The number the text holds (current culture, as ToString() writes it, then invariant, so "0.5"), or null when it holds none.
         /// </summary>
         public static double? AsDouble(this string str)
-            => double.TryParse(str?.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out var d)
-            || double.TryParse(str?.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : null;
+        {
+            var text = str?.Trim();
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out var d)
+                || double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? d : null;
+        }
 
         /// <summary>
         /// Reads JSON text as a T; text that is not valid JSON for T gives default.
