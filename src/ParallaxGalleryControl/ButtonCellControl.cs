@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using dalnefen.Toolkit14;
 using Windows.UI.Xaml;
@@ -55,18 +56,18 @@ namespace ParallaxGalleryControl
 				if (ios.TextColor is {} strColor && strColor.IsNotEmptyItems())
 				{
 					var strArray = strColor.Split('_');
-					if (strArray is { Length: > 0 })
+					if (strArray is { Length: >= 4 })
 					{
 						// A full blue component leaves the accent-coloured background from the
 						// XAML unchanged.
-						var b = (byte)(double.Parse(strArray[2]) * 255);
+						var b = (byte)(double.Parse(strArray[2], CultureInfo.InvariantCulture) * 255);
 						if (b == 255)
 						{
 							return;
 						}
 						// A full red component is replaced by a fixed semi-transparent red instead
 						// of the parsed colour.
-						var g = (byte)(double.Parse(strArray[0]) * 255);
+						var g = (byte)(double.Parse(strArray[0], CultureInfo.InvariantCulture) * 255);
 						if (g == 255)
 						{
 							text.Background =
@@ -79,9 +80,9 @@ namespace ParallaxGalleryControl
 							text.Background =
 								new Windows.UI.Xaml.Media.SolidColorBrush(
 									Windows.UI.Color.FromArgb(
-										(byte)(double.Parse(strArray[3]) * 255),
+										(byte)(double.Parse(strArray[3], CultureInfo.InvariantCulture) * 255),
 										(byte)g,
-										(byte)(double.Parse(strArray[1])*255),
+										(byte)(double.Parse(strArray[1], CultureInfo.InvariantCulture)*255),
 										(byte)b)); 
 						}
 					

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System;
+using System.Globalization;
 using System.Runtime.InteropServices;
 using Windows.UI;
 using Windows.UI.Xaml;
@@ -134,8 +135,8 @@ namespace ParallaxGalleryControl
 					// are ignored.
 					if (color != null && color.Length >= 4)
 						text.Foreground = new Windows.UI.Xaml.Media
-							.SolidColorBrush(Windows.UI.Color.FromArgb((byte)(double.Parse(color[3]) * 255), (byte)(double.Parse(color[0]) * 255),
-								(byte)(double.Parse(color[1]) * 255), (byte)(double.Parse(color[2]) * 255)));
+							.SolidColorBrush(Windows.UI.Color.FromArgb((byte)(double.Parse(color[3], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(color[0], CultureInfo.InvariantCulture) * 255),
+								(byte)(double.Parse(color[1], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(color[2], CultureInfo.InvariantCulture) * 255)));
 				}
 			}
 		}

@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Humanizer;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
 using Windows.UI;
@@ -384,11 +385,11 @@ namespace ParallaxGalleryControl
                     {
                         // The colour text is four '_'-separated fractions in the order R_G_B_A,
                         // each from 0 to 1. For example, "1_0_0_0.5" gives red at alpha 127. Fewer
-                        // than four parts, or a part that does not parse, throws here.
+                        // than four parts give no brush; a part that does not parse throws here.
                         var ss = c.Split('_');
-                        if (ss != null)
+                        if (ss.Length >= 4)
                         {
-                            return new SolidColorBrush(Color.FromArgb((byte)(float.Parse(ss[3]) * 255), (byte)(float.Parse(ss[0]) * 255), (byte)(float.Parse(ss[1]) * 255), (byte)(float.Parse(ss[2]) * 255)));
+                            return new SolidColorBrush(Color.FromArgb((byte)(float.Parse(ss[3], CultureInfo.InvariantCulture) * 255), (byte)(float.Parse(ss[0], CultureInfo.InvariantCulture) * 255), (byte)(float.Parse(ss[1], CultureInfo.InvariantCulture) * 255), (byte)(float.Parse(ss[2], CultureInfo.InvariantCulture) * 255)));
                         }
                     }
                 }
@@ -510,13 +511,13 @@ namespace ParallaxGalleryControl
                         var sss = vl.Split('_');
                         if (sss != null)
                         {
-                            if (sss.Length == 0)
+                            if (sss.Length < 4)
                             {
 
                             }
                             else
                             {
-                                return new SolidColorBrush(Color.FromArgb((byte)(double.Parse(sss[3]) * 255), (byte)(double.Parse(sss[0]) * 255), (byte)(double.Parse(sss[1]) * 255), (byte)(double.Parse(sss[2]) * 255)));
+                                return new SolidColorBrush(Color.FromArgb((byte)(double.Parse(sss[3], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(sss[0], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(sss[1], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(sss[2], CultureInfo.InvariantCulture) * 255)));
                             }
                         }
                     }

@@ -52,6 +52,9 @@ namespace ParallaxGalleryControl
         public GenericJSON2Control() 
         {
             this.InitializeComponent();
+            this.Loaded += ThisControl_Loaded;
+            this.LayoutUpdated += GenericJSON2Control_LayoutUpdated;
+            this.SizeChanged += GenericJSON2Control_SizeChanged;
         }
         private void ThisControl_Loaded( object sender, RoutedEventArgs e )
         {
@@ -65,11 +68,11 @@ namespace ParallaxGalleryControl
         }
         private void TryAttachButtonEvents()
         {
-            // Runs only when the payload has a non-empty "Button1". It keeps finding tagged
-            // buttons until none are left.
+            // Runs only when the payload has a non-empty "Button1". It keeps finding buttons
+            // tagged with a translatable label until none are left.
             while( _hasButton )
             {
-                var btn = this.FindVisualChild<Button>( e=>e.Tag != null );
+                var btn = this.FindVisualChild<Button>( e=>e.Tag is SetttingsGroup.Translatable );
                 if( btn == null )
                     break;
 

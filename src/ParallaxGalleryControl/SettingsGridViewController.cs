@@ -47,11 +47,13 @@ namespace ParallaxGalleryControl
 
             this.InitializeComponent();
             this.Loaded += SettingsGridViewController_Loaded;
+            this.Unloaded += SettingsGridViewController_Unloaded;
         }
 
         private void SettingsGridViewController_Loaded(object sender, RoutedEventArgs e)
         {
-            // Unhooked so that reloading the page does not attach a second ViewChanged handler.
+            // Unhooked so that reloading the page does not attach a second ViewChanged handler;
+            // Unloaded undoes this method and hooks it again.
             this.Loaded -= SettingsGridViewController_Loaded;
             // Uses the first ScrollViewer found inside the grid; First throws if the template
             // holds none.
@@ -67,6 +69,14 @@ namespace ParallaxGalleryControl
            }
            
 
+        }
+        private void SettingsGridViewController_Unloaded(object sender, RoutedEventArgs e)
+        {
+            // The hub holds no handler to a page that is off screen.
+            list.ChildrenBreadthFirst(false).OfType<ScrollViewer>().First().ViewChanged -= ScrollViewer_ViewChanged;
+            if (Initializer.CurrentOption.EventHub != null)
+                Initializer.CurrentOption.EventHub.BrushChanged -= OnBrushChanged;
+            this.Loaded += SettingsGridViewController_Loaded;
         }
         void OnBrushChanged(object a, EventArgs b)
         {
@@ -240,8 +250,8 @@ namespace ParallaxGalleryControl
             {
                 try
                 {
-                    // Any failure while flattening or adding items is caught, so a reload can
-                    // leave Items partly filled or empty.
+                    // A failure while flattening or adding items is passed on, so the caller
+                    // learns that the reload did not finish.
                     var zz = _group.Settings.SelectMany(c => c.Items).ToArray();
 
                     Items.Clear();
@@ -254,14 +264,14 @@ namespace ParallaxGalleryControl
                         }
                         catch (Exception ep)
                         {
-
+                            throw;
                         }
                     }
 
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
         }

@@ -186,24 +186,26 @@ namespace ParallaxGalleryControl
                     };
                     this.searchBar.TextChanged += async (a, b) =>
                     {
+                        var text = this.searchBar.Text;
                         var handlerCall = Initializer.CurrentOption.NativeHandlerExecutor?.Invoke(searchHandler,
                         new SetttingsGroupEventArgs()
                         {
                             UISource = this,
                             Group = group,
                             SelectedItem = new SetttingsGroup.Item() { Type = "TextChanged" },
-                            Payload = this.searchBar.Text,
+                            Payload = text,
                             Indicator = this.GetIndicator
                         });
                         // Cleared before the handler is awaited so earlier suggestions are not
-                        // shown for the new text. It is refilled only with a non-empty result.
+                        // shown for the new text. It is refilled only with a non-empty result
+                        // for the text that is still in the box.
                         this.searchBar.ItemsSource = null;
                         if (handlerCall != null)
                         {
                             var result = await handlerCall;
                             // Each returned setting's DefaultValue becomes one suggestion string.
                             var items = result?.Settings?.Select(c => c.DefaultValue).ToArray();
-                            if (items != null && items.IsNotEmptyItems())
+                            if (items != null && items.IsNotEmptyItems() && this.searchBar.Text == text)
                             {
                                 this.searchBar.ItemsSource = items;
                             }
@@ -327,7 +329,7 @@ namespace ParallaxGalleryControl
                                 // from the reload throttle.
                                 if (RateLimitor.CanEnter("titlev", TimeSpan.FromSeconds(1)))
                                 {
-                                    var result = await Initializer.CurrentOption.NativeHandlerExecutor?.Invoke(invokecmd, new SetttingsGroupEventArgs() { UISource = this, Group = this.Group, SelectedItem = group.Extension?.iOS?.CenterBarSettings?.FirstOrDefault(), Payload = b });
+                                    var result = await (Initializer.CurrentOption.NativeHandlerExecutor?.Invoke(invokecmd, new SetttingsGroupEventArgs() { UISource = this, Group = this.Group, SelectedItem = group.Extension?.iOS?.CenterBarSettings?.FirstOrDefault(), Payload = b }) ?? Task.FromResult<NativeHandlerInvokeResult>(null));
                                     var events = result?.Events;
                                     if (events is not null)
                                     {
@@ -432,11 +434,32 @@ namespace ParallaxGalleryControl
         }
         private void SettingsUINavigationController_Unloaded(object sender, RoutedEventArgs e)
         {
+            // The hub holds no handler to a control that is off screen; the next Loaded attaches
+            // it again.
+            if (Version < 2 && Initializer.CurrentOption.EventHub != null)
+            {
+                Initializer.CurrentOption.EventHub.BrushChanged -= OnBrushChanged;
+                Loaded += SettingsUINavigationController_Reloaded;
+            }
+        }
+        private void SettingsUINavigationController_Reloaded(object sender, RoutedEventArgs e)
+        {
+            Loaded -= SettingsUINavigationController_Reloaded;
+            Initializer.CurrentOption.EventHub.BrushChanged += OnBrushChanged;
+            if (Initializer.CurrentOption.PageBrush != null)
+            {
+                OnBrushChanged(this, EventArgs.Empty);
+            }
+        }
+        void OnBrushChanged(object a, EventArgs b)
+        {
+            this.header.Background = Initializer.CurrentOption.PageBrush?.Invoke();
         }
         private void SettingsUINavigationController_Loaded(object sender, RoutedEventArgs e)
         {
             // Detached on the first Loaded, so the deferred navigation and the brush subscription
-            // happen once even if the control is loaded again.
+            // happen once even if the control is loaded again; Unloaded hands the subscription
+            // back to the next Loaded.
             Loaded -= SettingsUINavigationController_Loaded;
             var loadNav = this.Group.RuntimeFlags.TryGetValue("NavOnLoad");
             if (loadNav != null && bool.TryParse(loadNav, out var v) && v)
@@ -455,10 +478,7 @@ namespace ParallaxGalleryControl
 
                 if (Initializer.CurrentOption.EventHub != null)
                 {
-                    Initializer.CurrentOption.EventHub.BrushChanged += (a, b) =>
-                    {
-                        this.header.Background = Initializer.CurrentOption.PageBrush?.Invoke();
-                    };
+                    Initializer.CurrentOption.EventHub.BrushChanged += OnBrushChanged;
                 }
             }
         }
@@ -660,7 +680,7 @@ namespace ParallaxGalleryControl
                 }
                 else if (item.Type.StartsWith("RuntimeConfig"))
                 {
-                    var group = await Initializer.CurrentOption.RuntimeConfigExecutor?.Invoke(new SetttingsGroupEventArgs() { UISource = this, SelectedItem = item, Indicator = this.GetIndicator });
+                    var group = await (Initializer.CurrentOption.RuntimeConfigExecutor?.Invoke(new SetttingsGroupEventArgs() { UISource = this, SelectedItem = item, Indicator = this.GetIndicator }) ?? Task.FromResult<SetttingsGroup>(null));
                     // NavToGroup ignores a null group, so a config executor that returns nothing
                     // leaves the page as it is.
                     NavToGroup(group);

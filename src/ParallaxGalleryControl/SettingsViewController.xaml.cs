@@ -34,6 +34,7 @@ namespace ParallaxGalleryControl
         {
             this.InitializeComponent();
             this.Loaded += SettingsViewController_Loaded;
+            this.Unloaded += SettingsViewController_Unloaded;
             // AutoFocus is read once per construction, so changing it later affects only pages
             // created afterwards.
             if (AutoFocus)
@@ -98,18 +99,26 @@ namespace ParallaxGalleryControl
                 });
             }
             // Pages with Version 2 or higher keep their own background; older ones follow the
-            // app's page brush and its later changes. Each Loaded adds another BrushChanged
-            // handler, and none are ever removed.
+            // app's page brush and its later changes. Each Loaded adds the BrushChanged handler,
+            // and Unloaded removes it.
             if (this.Version < 2)
             {
                 this.Background = Initializer.CurrentOption.PageBrush?.Invoke();
                 if (Initializer.CurrentOption.EventHub != null)
                 {
-                    Initializer.CurrentOption.EventHub.BrushChanged += (a, b) =>
-                    {
-                        this.Background = Initializer.CurrentOption.PageBrush?.Invoke();
-                    };
+                    Initializer.CurrentOption.EventHub.BrushChanged += OnBrushChanged;
                 }
+            }
+        }
+        void OnBrushChanged(object a, EventArgs b)
+        {
+            this.Background = Initializer.CurrentOption.PageBrush?.Invoke();
+        }
+        private void SettingsViewController_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (Initializer.CurrentOption.EventHub != null)
+            {
+                Initializer.CurrentOption.EventHub.BrushChanged -= OnBrushChanged;
             }
         }
 

@@ -52,6 +52,28 @@ namespace ParallaxGalleryControl.Tests
             Assert.Equal(new[] { "Root translated", "Root section", "A name", "B name" }, nav.Texts());
             Assert.IsType<SettingsViewController>(Page(nav));
             Assert.Equal(2, nav.All<DefaultCellControl>().Count());
+
+            // Off screen, neither the control nor its page stays on the app's hub; back on screen both follow it again.
+            var hub = new Hub();
+            Brush brush = new SolidColorBrush(Windows.UI.Color.FromArgb(255, 255, 0, 0));
+            Start(more: o => (o.EventHub, o.PageBrush) = (hub, () => brush));
+            nav = Nav(Group("Root", It("A", "Default")));
+            Assert.Equal(2, hub.Listeners);
+            Window.Current.Content = null;
+            Assert.Equal(0, hub.Listeners);
+            TestHost.Show(nav);
+            brush = new SolidColorBrush(Windows.UI.Color.FromArgb(255, 0, 0, 255));
+            hub.RaiseBrushChanged();
+            Assert.Equal((2, brush, brush), (hub.Listeners, ((Border)nav.FindName("header")).Background, ((Page)Page(nav)).Background));
+        }
+
+        sealed class Hub : IEventHub
+        {
+            public event EventHandler BrushChanged;
+            public event EventHandler FullScreenModeChanged { add { } remove { } }
+            public int Listeners => BrushChanged?.GetInvocationList().Length ?? 0;
+            public void RaiseBrushChanged() => BrushChanged?.Invoke(this, EventArgs.Empty);
+            public void RaiseFullScreenModeChanged() { }
         }
 
         [Fact]
@@ -102,13 +124,15 @@ namespace ParallaxGalleryControl.Tests
             string requested = null;
             Start(more: o => o.BitmapImageRequester = u => { requested = u; return null; });
             var dflt = It("D", "Default"); dflt.SubtitleText = new Translatable { Key = "Sub", DisplayName = "Subtitle" };
-            dflt.Extension = new PlatformExtension { iOS = new PlatformExtension.IOSExtension { TextColor = "1_0_0_1", TextAlign = "Center" } };
+            dflt.Extension = new PlatformExtension { iOS = new PlatformExtension.IOSExtension { TextColor = "1_0.5_0_1", TextAlign = "Center" } };
             var icon = It("I", "PageGroup"); icon.Extension = new PlatformExtension { FallbackIconUrl = "http://h/x/icon.png" };
             var font = It("F", "Default"); font.Extension = new PlatformExtension { iOS = new PlatformExtension.IOSExtension { Icon = "video" } };
-            var nav = Nav(Group("Root", dflt, icon, font, It("T", "TimeSpan", "01:02:03"), It("B", "NativeHandlerButton", "Go")));
+            var button = It("B", "NativeHandlerButton", "Go"); button.Extension = new PlatformExtension { iOS = new PlatformExtension.IOSExtension { TextColor = "0.5" } };
+            SettingsUINavigationController nav = null;
+            TestHost.InCulture("de-DE", () => nav = Nav(Group("Root", dflt, icon, font, It("T", "TimeSpan", "01:02:03"), button)));
             Assert.Equal(new[] { "Root title", "Root section", "D name", "Subtitle", "I name", "F name", "T name", "01:02:03", "B name" }, nav.Texts());
             var text = nav.All<DefaultCellControl>().Single().All<TextBlock>().First();
-            Assert.Equal((TextAlignment.Center, Windows.UI.Color.FromArgb(255, 255, 0, 0)), (text.TextAlignment, ((SolidColorBrush)text.Foreground).Color));
+            Assert.Equal((TextAlignment.Center, Windows.UI.Color.FromArgb(255, 255, 127, 0)), (text.TextAlignment, ((SolidColorBrush)text.Foreground).Color));
             Assert.Equal("icon.png", requested);
             Assert.Equal("\uEA0C", nav.All<IconFontCellControl>().Single().All<FontIcon>().First().Glyph);
             Assert.Equal("B name", nav.All<ButtonCellControl>().Single().All<Button>().Single().Content);
@@ -196,6 +220,11 @@ namespace ParallaxGalleryControl.Tests
             Assert.Equal("RC", asked.SelectedItem.Key);
             Assert.Contains("X name", nav.Texts());
             Assert.True(nav.CanGoback);
+
+            Start();
+            nav = Nav(Group("Root", It("RC", "RuntimeConfig")));
+            ClickItem(nav, "RC");
+            Assert.False(nav.CanGoback);
         }
 
         static SetttingsGroup HeaderGroup()
@@ -264,6 +293,16 @@ namespace ParallaxGalleryControl.Tests
             new AutoSuggestBoxAutomationPeer(box).Invoke();
             Assert.Equal(new[] { "TextChanged:ab", "SuggestionChosen:abc", "TextChanged:abc", "QuerySubmitted:abc" },
                 TestHost.NativeCalls.Skip(2).Select(c => c.Args.SelectedItem.Type + ":" + c.Args.Payload));
+
+            var answers = new Dictionary<object, TaskCompletionSource<NativeHandlerInvokeResult>>();
+            Start(more: o => o.NativeHandlerExecutor = (n, e) => (answers[e.Payload] = new()).Task);
+            box = (AutoSuggestBox)Nav(HeaderGroup()).FindName("searchBar");
+            box.Text = "a";
+            box.Text = "ab";
+            answers["ab"].SetResult(new NativeHandlerInvokeResult { Settings = new List<Item> { It("s", null, "ab1") } });
+            answers["a"].SetResult(new NativeHandlerInvokeResult { Settings = new List<Item> { It("s", null, "a1") } });
+            TestHost.Drain();
+            Assert.Equal(new[] { "ab1" }, box.ItemsSource);
         }
 
         [Fact]
@@ -335,6 +374,18 @@ namespace ParallaxGalleryControl.Tests
             Thread.Sleep(1010);
             sv.ChangeView(null, sv.ScrollableHeight, null);
             Assert.Equal((40, items[20]), (grid.All<GridViewItem>().Count(), grid.All<GridViewItem>().ElementAt(20).Content));
+            g.Settings = null;
+            Assert.Throws<ArgumentNullException>(() => nav.ReloadDataAsync().GetAwaiter().GetResult());
+
+            var hub = new Hub();
+            Initializer.CurrentOption.EventHub = hub;
+            g = Group("Grid" + Guid.NewGuid(), It("A", "Default"));
+            g.UseGrid = "True";
+            nav = Nav(g);
+            Window.Current.Content = null;
+            Assert.Equal(0, hub.Listeners);
+            TestHost.Show(nav);
+            Assert.Equal(2, hub.Listeners);
         }
 
         [Fact]

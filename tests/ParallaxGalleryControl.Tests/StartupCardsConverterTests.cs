@@ -102,6 +102,14 @@ namespace ParallaxGalleryControl.Tests
                 var progress = TestHost.Show(new GenericJSON2Control(Card(new { Title = "F", PercentageDouble = 42.5 }))).All<ProgressBar>().Single();
                 Assert.True(progress.IsShown() && progress.Value == 42.5);
             });
+
+            TestHost.Start(more: o => (o.Translator, o.UIElementGettr) = (null, i => i.Type != "UIElement" ? null : new StackPanel { Children = { new TextBlock { Text = "thumb" }, new Button { Tag = "plain" } } }));
+            var blank = new GenericJSON2Control();
+            blank.Update(Card(new { Title = "Blank", Button1 = new { Key = "Go", DisplayName = "Go" } }));
+            blank.ButtonClicked += (s, t) => clicked = t;
+            TestHost.Show(blank);
+            new ButtonAutomationPeer(blank.All<Button>().Single(b => "Go".Equals(b.Content))).Invoke();
+            Assert.Equal(("Go", "thumb"), (clicked.Key, blank.Texts().First()));
         }
 
         [Fact]
@@ -291,7 +299,7 @@ namespace ParallaxGalleryControl.Tests
             var red = new Item { Extension = new PlatformExtension { iOS = new PlatformExtension.IOSExtension { TextColor = "1_0_0_0.5" } } };
             Assert.Equal(Color.FromArgb(127, 255, 0, 0), ((SolidColorBrush)Conv("TextColorConverter_", red)).Color);
             red.Extension.iOS.TextColor = "1_0";
-            Assert.Throws<IndexOutOfRangeException>(() => Conv("TextColorConverter_", red));
+            Assert.Null(Conv("TextColorConverter_", red));
         }
     }
 }

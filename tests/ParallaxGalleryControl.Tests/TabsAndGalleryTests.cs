@@ -163,12 +163,28 @@ namespace ParallaxGalleryControl.Tests
             Assert.Equal(new[] { items[1], items[2] }, picks);
             Assert.Equal(new[] { false, false, true }, items.Select(i => i.Selected));
             Assert.True(brick.Width > buttons[1].ActualWidth && brick.Width == buttons[2].ActualWidth);
+            // A new menu has nothing selected: the clicked item is the one reported and stepped from.
+            var next = new[] { new MenuItem { Key = "X", DisplayName = "X" }, new MenuItem { Key = "Y", DisplayName = "Y" } };
+            capsule.Items.Clear();
+            foreach (var m in next) capsule.Items.Add(m);
+            TestHost.Drain();
+            picks.Clear();
+            new ButtonAutomationPeer(capsule.All<Button>().Last()).Invoke();
+            capsule.GoRight();
+            Assert.Equal(new[] { next[1], next[0] }, picks);
 
             var brush = new SolidColorBrush(Color.FromArgb(255, 200, 0, 0));
             Initializer.ChangeBrush("NavigationCapsuleBackground", brush);
             Initializer.ChangeBrush("NavigationCapsuleBackground", null);
             Initializer.ChangeBrush("OtherBackground", first);
             Assert.Same(brush, Named<Border>(capsule, "border1").Background);
+            // Off screen the capsule is not on the app-wide event; back on screen it follows it again.
+            Window.Current.Content = null;
+            Initializer.ChangeBrush("NavigationCapsuleBackground", first);
+            Assert.Same(brush, Named<Border>(capsule, "border1").Background);
+            TestHost.Show(capsule);
+            Initializer.ChangeBrush("NavigationCapsuleBackground", first);
+            Assert.Same(first, Named<Border>(capsule, "border1").Background);
         }
 
         [Fact]
