@@ -51,31 +51,14 @@ namespace ParallaxGalleryControl
             {
                 this.border1.Background = c;
             }
-            Initializer.CurrentOption.BrushChanged += Option_BrushChanged;
-            this.Unloaded += NavigationCapsule_Unloaded;
-            sb2.Completed += Sb2_Completed;
-        }
-
-        private void Option_BrushChanged(string a, Brush b)
-        {
-            if (a == "NavigationCapsuleBackground" && b != null)
+            Initializer.CurrentOption.BrushChanged += (a, b) =>
             {
-                this.border1.Background = b;
-            }
-        }
-
-        private void NavigationCapsule_Unloaded(object sender, RoutedEventArgs e)
-        {
-            // The app-wide event holds no handler to a capsule that is off screen; the next
-            // Loaded attaches it again.
-            Initializer.CurrentOption.BrushChanged -= Option_BrushChanged;
-            this.Loaded += NavigationCapsule_Reloaded;
-        }
-
-        private void NavigationCapsule_Reloaded(object sender, RoutedEventArgs e)
-        {
-            this.Loaded -= NavigationCapsule_Reloaded;
-            Initializer.CurrentOption.BrushChanged += Option_BrushChanged;
+                if (a == "NavigationCapsuleBackground" && b != null)
+                {
+                    this.border1.Background = b;
+                }
+            };
+            sb2.Completed += Sb2_Completed;
         }
 
         private void List_SizeChanged(object sender, SizeChangedEventArgs e)

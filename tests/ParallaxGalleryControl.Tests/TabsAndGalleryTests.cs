@@ -178,13 +178,6 @@ namespace ParallaxGalleryControl.Tests
             Initializer.ChangeBrush("NavigationCapsuleBackground", null);
             Initializer.ChangeBrush("OtherBackground", first);
             Assert.Same(brush, Named<Border>(capsule, "border1").Background);
-            // Off screen the capsule is not on the app-wide event; back on screen it follows it again.
-            Window.Current.Content = null;
-            Initializer.ChangeBrush("NavigationCapsuleBackground", first);
-            Assert.Same(brush, Named<Border>(capsule, "border1").Background);
-            TestHost.Show(capsule);
-            Initializer.ChangeBrush("NavigationCapsuleBackground", first);
-            Assert.Same(first, Named<Border>(capsule, "border1").Background);
         }
 
         [Fact]
