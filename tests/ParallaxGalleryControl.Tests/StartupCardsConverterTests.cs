@@ -38,7 +38,7 @@ namespace ParallaxGalleryControl.Tests
             Assert.Same(translator, Initializer.CurrentOption.Translator);
 
             var src = SourceDir();
-            var names = Directory.GetFiles(src, "*.xaml").Concat(new[] { "MediaSessionControl.cs", "GenericJSON2Control.uno.cs", "GenericJSON2Control.xaml.cs", "GenericJSON2Control.2.cs" }.Select(f => System.IO.Path.Combine(src, f)))
+            var names = Directory.GetFiles(src, "*.xaml").Concat(new[] { "MediaSessionControl.cs", "GenericJSON2Control.uno.cs", "GenericJSON2Control.xaml.cs", "GenericJSON2Control.Bindings.cs" }.Select(f => System.IO.Path.Combine(src, f)))
                 .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"\b([A-Za-z0-9]+Converter)_").Select(m => m.Groups[1].Value))
                 .Distinct().ToList();
             Assert.Contains("JObjectDoubleVConverter", names);
