@@ -67,8 +67,8 @@ namespace ParallaxGalleryControl
 						}
 						// A full red component is replaced by a fixed semi-transparent red instead
 						// of the parsed colour.
-						var g = (byte)(double.Parse(strArray[0], CultureInfo.InvariantCulture) * 255);
-						if (g == 255)
+						var r = (byte)(double.Parse(strArray[0], CultureInfo.InvariantCulture) * 255);
+						if (r == 255)
 						{
 							text.Background =
 								new Windows.UI.Xaml.Media.SolidColorBrush(
@@ -81,9 +81,9 @@ namespace ParallaxGalleryControl
 								new Windows.UI.Xaml.Media.SolidColorBrush(
 									Windows.UI.Color.FromArgb(
 										(byte)(double.Parse(strArray[3], CultureInfo.InvariantCulture) * 255),
-										(byte)g,
+										r,
 										(byte)(double.Parse(strArray[1], CultureInfo.InvariantCulture)*255),
-										(byte)b)); 
+										b)); 
 						}
 					
 					}
@@ -102,7 +102,7 @@ namespace ParallaxGalleryControl
 					Group = SettingsViewController.EditGroup,
 					SelectedItem = this._item,
 					RuntimeSettings = SettingsViewController.EditGroup?.RuntimeSettings,
-					Indicator = (this.FindParent<SettingsUINavigationController>() as IHasLoading)?.GetIndicator
+					Indicator = this.FindParent<SettingsUINavigationController>()?.GetIndicator
 				});
 			if (res != null)
 			{

@@ -37,7 +37,7 @@ namespace ParallaxGalleryControl
                     else if (p?.ToString() == "Background")
                     {
                         if (group_item?.FirstOrDefault()?.Type == "UIElement")
-                            return new SolidColorBrush(Colors.Transparent); ;
+                            return new SolidColorBrush(Colors.Transparent);
                         // A host-supplied brush takes precedence. Without one, the background is a
                         // fixed dark grey at alpha 200 of 255.
                         var brush = Initializer.CurrentOption.BrushRequester?.Invoke("CellGroupBackground");
@@ -131,8 +131,8 @@ namespace ParallaxGalleryControl
                             lz.NoCache = true;
                             return lz.CreateView;
                         }
-                        var eee = Initializer.CurrentOption.UIElementGettr?.Invoke(item);
-                        if (eee != null) return eee;
+                        var element = Initializer.CurrentOption.UIElementGettr?.Invoke(item);
+                        if (element != null) return element;
                     }
 
                     return new DefaultCellControl(item);
@@ -144,10 +144,7 @@ namespace ParallaxGalleryControl
 
             FuncConverter.Converters.TryAdd("FontFamilyPassthroghConverter", new SimpleConverter((v, p) =>
             {
-                var a = Initializer.CurrentOption.FontFamilyRequester?.Invoke(v);
-                if (a != null) return a;
-
-                return null;
+                return Initializer.CurrentOption.FontFamilyRequester?.Invoke(v);
             }, null));
 
             FuncConverter.Converters.TryAdd("MultiValueConverter", new SimpleConverter((v, p) =>
@@ -351,14 +348,14 @@ namespace ParallaxGalleryControl
             {
                 if (v is Item value && value.Type == "Slider")
                 {
-                    var accssor = Initializer.CurrentOption.DefaultSettingsAccessor;
-                    if (accssor != null)
+                    var accessor = Initializer.CurrentOption.DefaultSettingsAccessor;
+                    if (accessor != null)
                     {
                         try
                         {
                             // The stored value, falling back to the item's DefaultValue, must read
                             // as a number. Anything that throws or does not parse gives 0.
-                            var dbl = accssor.GetValue(value.Key, value.DefaultValue).AsDouble();
+                            var dbl = accessor.GetValue(value.Key, value.DefaultValue).AsDouble();
                             if (dbl != null)
                             {
                                 return dbl.GetValueOrDefault();
@@ -402,7 +399,7 @@ namespace ParallaxGalleryControl
                     // The icon lookup order is the host's IconMapGettr, then IconMap, then three
                     // built-in names, then a fallback code point. Every non-null icon name
                     // therefore yields a glyph.
-                    var icon = (item.iOS)?.Icon?.ToString();
+                    var icon = item.iOS?.Icon?.ToString();
                     if (icon != null)
                     {
                         if (Initializer.CurrentOption.IconMapGettr != null)
@@ -440,12 +437,12 @@ namespace ParallaxGalleryControl
             {
                 try
                 {
-                    if (v is string url && Uri.TryCreate(url, UriKind.Absolute, out var urlu))
+                    if (v is string url && Uri.TryCreate(url, UriKind.Absolute, out var uri))
                     {
                         // Only the last path segment of an absolute URL is passed to the image
                         // requester, so files are found by file name alone. A value that is not an
                         // absolute URL is returned unchanged.
-                        return Initializer.CurrentOption.BitmapImageRequester?.Invoke(urlu.Segments.LastOrDefault());
+                        return Initializer.CurrentOption.BitmapImageRequester?.Invoke(uri.Segments.LastOrDefault());
                     }
                     return v;
                 }
@@ -491,9 +488,9 @@ namespace ParallaxGalleryControl
             {
                 if (v is Item item)
                 {
-                    if (item.Extension?.iOS?.TextAlign is string textAlgin && textAlgin.IsNotEmptyItems())
+                    if (item.Extension?.iOS?.TextAlign is string textAlign && textAlign.IsNotEmptyItems())
                     {
-                        if (textAlgin == "Center")
+                        if (textAlign == "Center")
                         {
                             return Windows.UI.Xaml.TextAlignment.Center;
                         }
@@ -508,17 +505,10 @@ namespace ParallaxGalleryControl
                 {
                     if (item.Extension?.iOS?.TextColor is string vl && vl.IsNotEmptyItems())
                     {
-                        var sss = vl.Split('_');
-                        if (sss != null)
+                        var parts = vl.Split('_');
+                        if (parts.Length >= 4)
                         {
-                            if (sss.Length < 4)
-                            {
-
-                            }
-                            else
-                            {
-                                return new SolidColorBrush(Color.FromArgb((byte)(double.Parse(sss[3], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(sss[0], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(sss[1], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(sss[2], CultureInfo.InvariantCulture) * 255)));
-                            }
+                            return new SolidColorBrush(Color.FromArgb((byte)(double.Parse(parts[3], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(parts[0], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(parts[1], CultureInfo.InvariantCulture) * 255), (byte)(double.Parse(parts[2], CultureInfo.InvariantCulture) * 255)));
                         }
                     }
                 }
@@ -528,9 +518,9 @@ namespace ParallaxGalleryControl
 
             FuncConverter.Converters.TryAdd("SubtitleTextVisibilityConverter", new SimpleConverter((v, p) =>
             {
-                if (v is Item items)
+                if (v is Item item)
                 {
-                    if (items.SubtitleText is dalnefen.Toolkit14.ITranslatable tl)
+                    if (item.SubtitleText is dalnefen.Toolkit14.ITranslatable tl)
                     {
                         // The subtitle shows only when its translation key is non-empty.
                         return tl.Key.IsEmptyItems() ? Visibility.Collapsed : Visibility.Visible;
@@ -541,9 +531,9 @@ namespace ParallaxGalleryControl
 
             FuncConverter.Converters.TryAdd("SubtitleITranslateConverter", new SimpleConverter((v, p) =>
             {
-                if (v is Item items)
+                if (v is Item item)
                 {
-                    return items.SubtitleText?.Translate() ?? null;
+                    return item.SubtitleText?.Translate();
                 }
                 return null;
             }, null));
@@ -649,15 +639,15 @@ namespace ParallaxGalleryControl
             try
             {
                 var ss = colorStr.Split('_');
-                var r = ss[0].AsDouble();
-                var aa = (byte)((float)r.Value * 255f);
-                r = ss[1].AsDouble();
-                var red = (byte)((float)r.Value * 255f);
-                r = ss[2].AsDouble();
-                var green = (byte)((float)r.Value * 255f);
-                r = ss[3].AsDouble();
-                var blue = (byte)((float)r.Value * 255f);
-                return Color.FromArgb(aa, red, green, blue);
+                var part = ss[0].AsDouble();
+                var alpha = (byte)((float)part.Value * 255f);
+                part = ss[1].AsDouble();
+                var red = (byte)((float)part.Value * 255f);
+                part = ss[2].AsDouble();
+                var green = (byte)((float)part.Value * 255f);
+                part = ss[3].AsDouble();
+                var blue = (byte)((float)part.Value * 255f);
+                return Color.FromArgb(alpha, red, green, blue);
             }
             catch (Exception)
             {

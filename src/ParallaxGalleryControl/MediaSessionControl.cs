@@ -150,7 +150,7 @@ namespace ParallaxGalleryControl
 			Update(item); // JSONViewUpdater
 			this.Debug = false;
 			this.InitializeComponent();
-			this.Loaded += MediaIndexConfigControl_Loaded;
+			this.Loaded += MediaSessionControl_Loaded;
 		}
 
 		/// <summary>
@@ -168,9 +168,9 @@ namespace ParallaxGalleryControl
 		/// Runs at most once per instance: it unsubscribes first, so a later load neither asks the
 		/// host again nor adds a second child to the placeholder grid.
 		/// </summary>
-		private void MediaIndexConfigControl_Loaded(object sender, global::Windows.UI.Xaml.RoutedEventArgs e)
+		private void MediaSessionControl_Loaded(object sender, global::Windows.UI.Xaml.RoutedEventArgs e)
 		{
-            this.Loaded -= MediaIndexConfigControl_Loaded;
+            this.Loaded -= MediaSessionControl_Loaded;
 
             // The host supplies the thumbnail element through the configured getter. If no getter
             // is set, the result is null.

@@ -17,15 +17,15 @@ namespace ParallaxGalleryControl
         public ScrollViewer SV2 => sv2;
         public ScrollViewer SV3 => sv3;
 
-        private object[] myVar;
+        private object[] _items;
         public object[] Items
         {
-            get { return myVar; }
+            get { return _items; }
             set {
-                myVar = value;
-                if (myVar!=null)
+                _items = value;
+                if (_items!=null)
                 {
-                    foreach (var item in myVar)
+                    foreach (var item in _items)
                     {
                         // Each item goes to the row with the fewest children, ties going to the
                         // first row, so 7 items split 3/2/2.
@@ -43,23 +43,23 @@ namespace ParallaxGalleryControl
             
             }
         }
-        private Thickness _space;
+        private Thickness _lineMargin;
         public Thickness LineMargin
         {
-            get { return _space; }
+            get { return _lineMargin; }
             set
             {
-                _space = value;
+                _lineMargin = value;
                 sv.Margin = value;
                 this.sv2.Margin = value;
                 this.sv3.Margin = value;
             }
         }
-        private double _space1;
+        private double _spacing;
         public double Spacing
         {
-            get { return _space1; }
-            set { _space1 = value;ct01.Spacing= value; this.ct02.Spacing= value; this.ct03.Spacing= value; }
+            get { return _spacing; }
+            set { _spacing = value;ct01.Spacing= value; this.ct02.Spacing= value; this.ct03.Spacing= value; }
         }
 
         public double Speed1 { get; set; } = 1.5;
@@ -87,8 +87,7 @@ namespace ParallaxGalleryControl
                 _previous = offset;
                 return;
             }
-            var d = _previous.HasValue ? (double)_previous : 0d;
-            var dis = offset - d;
+            var dis = offset - _previous.Value;
             _previous = offset;
 
             // With a previous offset of 100 and a new one of 130, the distance is 30: row one

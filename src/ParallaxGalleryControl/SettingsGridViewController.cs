@@ -112,8 +112,7 @@ namespace ParallaxGalleryControl
             var np = e as NavPack;
             if(np != null)
             {
-                var p = np.Param;
-                var g = p as SetttingsGroup;
+                var g = np.Param as SetttingsGroup;
                 if (g != null)
                 {
                     this.Version = np.Version;
@@ -121,11 +120,11 @@ namespace ParallaxGalleryControl
                     var extension = _group.Extension?.iOS?.HeaderType;
                     if (extension != null && extension.IsNotEmptyItems())
                     {
-                        var ssg = Initializer.CurrentOption.UIElementGettr(new SetttingsGroup.Item { Type = "UIElement", DefaultValue = extension });
-                        if (ssg != null)
+                        var headerView = Initializer.CurrentOption.UIElementGettr(new SetttingsGroup.Item { Type = "UIElement", DefaultValue = extension });
+                        if (headerView != null)
                         {
 
-                            list.Header = ssg;
+                            list.Header = headerView;
                         }
 
 
@@ -136,10 +135,10 @@ namespace ParallaxGalleryControl
                     if (reloadTask != null)
                         await reloadTask;
                     Items.Clear();
-                    var zz = _group.Settings.SelectMany(c => c.Items).ToArray();
+                    var allItems = _group.Settings.SelectMany(c => c.Items).ToArray();
                     // Flattens every section's items into one queue; the page shows them in
                     // section order.
-                    ItemsQueue = new Queue<SetttingsGroup.Item>(zz);
+                    ItemsQueue = new Queue<SetttingsGroup.Item>(allItems);
                     LoadMore();
                     // Callbacks run after the first batch is queued, not after the user scrolls to
                     // the end.
@@ -181,8 +180,7 @@ namespace ParallaxGalleryControl
         }
         private async void ListView_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var c = e.ClickedItem;
-            var item = c as SetttingsGroup.Item;
+            var item = e.ClickedItem as SetttingsGroup.Item;
             if (item != null)
             {
                 // In edit mode, a tap hands the item to the native handler as a selection and then
@@ -213,16 +211,16 @@ namespace ParallaxGalleryControl
                         // event is raised after the animation and the method returns, so it is
                         // never raised twice.
                         var container  = list.ContainerFromItem(e.ClickedItem);
-                        var cc = container as ContentControl;
-                        if(cc != null)
+                        var containerControl = container as ContentControl;
+                        if(containerControl != null)
                         {
-                            var ccc = cc.ContentTemplateRoot as ContentControl;
-                            if(ccc != null)
+                            var templateRoot = containerControl.ContentTemplateRoot as ContentControl;
+                            if(templateRoot != null)
                             {
-                                var cccz = ccc.Content as IUIViewHasAnimator;
-                                if (cccz != null)
+                                var animator = templateRoot.Content as IUIViewHasAnimator;
+                                if (animator != null)
                                 {
-                                    cccz.StartAnimator(() =>
+                                    animator.StartAnimator(() =>
                                     {
                                         // Here the sender is the item container, not the page as
                                         // in the PageGroup and MultiValue cases.
@@ -248,30 +246,15 @@ namespace ParallaxGalleryControl
         {
             lock (_locker)
             {
-                try
-                {
-                    // A failure while flattening or adding items is passed on, so the caller
-                    // learns that the reload did not finish.
-                    var zz = _group.Settings.SelectMany(c => c.Items).ToArray();
+                // A failure while flattening or adding items is passed on, so the caller learns
+                // that the reload did not finish.
+                var allItems = _group.Settings.SelectMany(c => c.Items).ToArray();
 
-                    Items.Clear();
-                    ItemsQueue = new Queue<SetttingsGroup.Item>(zz.Skip(20));
-                    foreach (var c in zz.Take(20))
-                    {
-                        try
-                        {
-                            Items.Add(c);
-                        }
-                        catch (Exception ep)
-                        {
-                            throw;
-                        }
-                    }
-
-                }
-                catch (Exception ex)
+                Items.Clear();
+                ItemsQueue = new Queue<SetttingsGroup.Item>(allItems.Skip(20));
+                foreach (var c in allItems.Take(20))
                 {
-                    throw;
+                    Items.Add(c);
                 }
             }
         }

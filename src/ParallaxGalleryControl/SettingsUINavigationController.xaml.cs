@@ -554,8 +554,8 @@ namespace ParallaxGalleryControl
             }
         }
 
-        object SourceImageBorder; //Whatever you want to animate out
-        bool _onetimeReserve = false;
+        object AnimatedElement; //Whatever you want to animate out
+        bool _onetimeReverse = false;
 
         double ScreenWidth => this.ActualWidth;
         /// <summary>
@@ -567,9 +567,9 @@ namespace ParallaxGalleryControl
         /// </summary>
         public void StartAnimator(object element, Action completedCallback, bool reverse = false)
         {
-            this.SourceImageBorder = element;
-            this._onetimeReserve = reverse;
-            if (this.SourceImageBorder is Windows.UI.Xaml.Controls.Frame frame)
+            this.AnimatedElement = element;
+            this._onetimeReverse = reverse;
+            if (this.AnimatedElement is Windows.UI.Xaml.Controls.Frame frame)
             {
                 if (frame.Content != null)
                 {
@@ -583,7 +583,7 @@ namespace ParallaxGalleryControl
                     Windows.UI.Xaml.Media.Animation.Storyboard.SetTarget(this.slideSBX, frame.RenderTransform);
                     Windows.UI.Xaml.Media.Animation.Storyboard.SetTarget(this.opacitySBX, frame);
 
-                    if (this._onetimeReserve)
+                    if (this._onetimeReverse)
                     {
                         this.slideSBXStart.Value = 0;
                         this.slideSBXEnd.Value = this.ScreenWidth;
@@ -618,7 +618,7 @@ namespace ParallaxGalleryControl
                 // navigated to when it slides in. It is cleared afterwards so it cannot run twice.
                 this._onetimeCallback?.Invoke();
                 this._onetimeCallback = null;
-                if (this.SourceImageBorder is Windows.UI.Xaml.Controls.Frame frame)
+                if (this.AnimatedElement is Windows.UI.Xaml.Controls.Frame frame)
                 {
                     if (frame.Content != null)
                     {
@@ -627,7 +627,7 @@ namespace ParallaxGalleryControl
                         Windows.UI.Xaml.Media.Animation.Storyboard.SetTarget(this.slideInSBX, frame.RenderTransform);
                         Windows.UI.Xaml.Media.Animation.Storyboard.SetTarget(this.opacityInSBX, frame);
 
-                        if (this._onetimeReserve)
+                        if (this._onetimeReverse)
                         {
                             this.slideInSBXStart.Value = -this.ScreenWidth;
                             this.slideInSBXEnd.Value = 0;
@@ -638,12 +638,12 @@ namespace ParallaxGalleryControl
                             this.slideInSBXEnd.Value = 0;
                         }
                         // The reverse flag applies to a single run only.
-                        this._onetimeReserve = false;
+                        this._onetimeReverse = false;
                         this.slideInSB.Begin();
                     }
                 }
                 // Cleared so a later completion does not animate a frame from an earlier run.
-                this.SourceImageBorder = null;
+                this.AnimatedElement = null;
             }
         }
 
