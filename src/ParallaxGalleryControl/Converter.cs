@@ -43,23 +43,13 @@ namespace ParallaxGalleryControl
             {
                 // The default width is used when the parameter is missing or does not parse. A
                 // zero or negative parameter is still taken as given.
-                double num = 630;
-                double? num2 = parameter?.ToString()?.AsDouble();
-                if (num2.HasValue)
-                {
-                    double value2 = num2.Value;
-                    num = value2;
-                }
+                double width = parameter?.ToString()?.AsDouble() ?? 630;
                 // A positive width from the app settings overrides the parameter, so the parameter
                 // only takes effect when no positive setting is available.
-                double? num3 = Initializer.CurrentOption?.BitsRenderWidth?.Invoke() ?? Initializer.CurrentOption?.BitsRenderWidthInternal?.Invoke();
-                if (num3.HasValue)
+                double? settingWidth = Initializer.CurrentOption?.BitsRenderWidth?.Invoke() ?? Initializer.CurrentOption?.BitsRenderWidthInternal?.Invoke();
+                if (settingWidth > 0.0)
                 {
-                    double value3 = num3.Value;
-                    if (value3 > 0.0)
-                    {
-                        num = value3;
-                    }
+                    width = settingWidth.Value;
                 }
                 var geometryGroup = new GeometryGroup();
                 int h = 0;
@@ -76,7 +66,7 @@ namespace ParallaxGalleryControl
                         h += 10;
                         // Wrap as soon as the next cell would not fit. With width 630, cells sit
                         // at 0 to 620, so a row holds 63 cells.
-                        if (h + 10 > num)
+                        if (h + 10 > width)
                         {
                             v += 10;
                             h = 0;
@@ -107,7 +97,7 @@ namespace ParallaxGalleryControl
                             EndPoint = new Windows.Foundation.Point(h + 10, v + 10)
                         });
                         h += 10;
-                        if (h + 10 > num)
+                        if (h + 10 > width)
                         {
                             v += 10;
                             h = 0;

@@ -78,7 +78,7 @@ namespace ParallaxGalleryControl
 								Group = SettingsViewController.EditGroup,
 								SelectedItem = VM._item,
 								RuntimeSettings = SettingsViewController.EditGroup?.RuntimeSettings,
-								Indicator = (UIHelper.FindParent<SettingsUINavigationController>(this) as IHasLoading)?.GetIndicator
+								Indicator = UIHelper.FindParent<SettingsUINavigationController>(this)?.GetIndicator
 							});
 
 					// The task is null when no executor is registered, and then the tap does

@@ -356,7 +356,7 @@ namespace ParallaxGalleryControl
             // The sender is the tapped list container when there is one, else the found element,
             // else the page, so listeners can locate the tapped visual. Group is the shared static
             // EditGroup, which is null unless Init matched an edit-type key.
-            this.ItemSelected?.Invoke(hostContainer ?? dob ?? (DependencyObject)this, new SettingsEntrySelectEventArgs { SelectedItem = item, Group = EditGroup });
+            this.ItemSelected?.Invoke(hostContainer ?? dob ?? this, new SettingsEntrySelectEventArgs { SelectedItem = item, Group = EditGroup });
         }
 
         public async Task ReloadDataAsync()
@@ -391,7 +391,7 @@ namespace ParallaxGalleryControl
                         // Set before the host handler runs so the Btn_Click that may follow the
                         // same right tap is swallowed instead of opening the entry.
                         this._rightClicked = true;
-                        Initializer.CurrentOption.NativeHandlerExecutor?.Invoke("RightTappedItem", new SetttingsGroupEventArgs() { UISource = fe, Group = this.Group, SelectedItem = item2, Indicator = ((IHasLoading)this.FindParent<SettingsUINavigationController>())?.GetIndicator });
+                        Initializer.CurrentOption.NativeHandlerExecutor?.Invoke("RightTappedItem", new SetttingsGroupEventArgs() { UISource = fe, Group = this.Group, SelectedItem = item2, Indicator = this.FindParent<SettingsUINavigationController>()?.GetIndicator });
                     }
                 }
             }

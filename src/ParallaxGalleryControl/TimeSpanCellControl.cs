@@ -10,7 +10,6 @@ using Windows.UI.Xaml.Media;
 using Windows.UI.Xaml.Navigation;
 using dalnefen.Toolkit14;
 using static dalnefen.Toolkit14.SetttingsGroup;
-using Windows.UI.Xaml.Controls.Primitives;
 
 
 namespace ParallaxGalleryControl
