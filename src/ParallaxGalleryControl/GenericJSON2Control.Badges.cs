@@ -2,7 +2,7 @@ namespace ParallaxGalleryControl
 {
 	public sealed partial class GenericJSON2Control : global::Windows.UI.Xaml.Controls.UserControl, global::System.ComponentModel.INotifyPropertyChanged
 	{
-		private sealed partial class u
+		private sealed partial class ElementBindings
 		{
 			/// <summary>
 			/// Binds the border's Visibility to the control's Item through the shared
@@ -10,7 +10,7 @@ namespace ParallaxGalleryControl
 			/// visibility are separate bindings with separate parameters, so a border can be hidden
 			/// while its text block still holds a value.
 			/// </summary>
-			internal void rb(global::Windows.UI.Xaml.Controls.Border c16)
+			internal void SetUpSeasonBadge(global::Windows.UI.Xaml.Controls.Border c16)
 			{
 				c16
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -24,13 +24,13 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Season",
 						},
-						oy ?? (oy = SeasonVisibilityBinding)
+						_seasonVisibilityBindingHandler ?? (_seasonVisibilityBindingHandler = SeasonVisibilityBinding)
 					)
 				);
 				// Stores the element in its own component slot before CreationComplete runs. Each
 				// setup method writes a different slot, from 12 through 28, so two elements must
 				// never share a number.
-				oa._component_12 = c16;
+				Owner._component_12 = c16;
 				// CreationComplete comes last, after the bindings and the component slot are set,
 				// so the element is finished only once it is fully wired.
 				c16.CreationComplete();
@@ -47,7 +47,7 @@ namespace ParallaxGalleryControl
 				// The property path array holds only "Item", so this binding re-evaluates when
 				// Item changes as a whole. Changing a field inside the same JSON object without
 				// replacing Item does not refresh it.
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
@@ -55,7 +55,7 @@ namespace ParallaxGalleryControl
 			/// uses "JObjectVConverter_Tag1". Keys with V in them feed Visibility, and keys without
 			/// V feed Text or Content.
 			/// </summary>
-			internal void rd(global::Windows.UI.Xaml.Controls.TextBlock c17)
+			internal void SetUpTag1Text(global::Windows.UI.Xaml.Controls.TextBlock c17)
 			{
 				c17
 				.SetBinding(global::Windows.UI.Xaml.Controls.TextBlock.TextProperty
@@ -66,23 +66,23 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_Tag1",
 						},
-						oz ?? (oz = Tag1TextBinding)
+						_tag1TextBindingHandler ?? (_tag1TextBindingHandler = Tag1TextBinding)
 					)
 				);
-				oa._component_13 = c17;
+				Owner._component_13 = c17;
 				c17.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag1TextBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// This is the border around the Tag1 label. Hiding the border hides the text inside
 			/// it, so an empty tag leaves no badge showing.
 			/// </summary>
-			internal void rf(global::Windows.UI.Xaml.Controls.Border c18)
+			internal void SetUpTag1Badge(global::Windows.UI.Xaml.Controls.Border c18)
 			{
 				c18
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -93,22 +93,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Tag1",
 						},
-						pa ?? (pa = Tag1VisibilityBinding)
+						_tag1VisibilityBindingHandler ?? (_tag1VisibilityBindingHandler = Tag1VisibilityBinding)
 					)
 				);
-				oa._component_14 = c18;
+				Owner._component_14 = c18;
 				c18.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag1VisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// Tag2 text follows the same text and visibility pairing as Tag1.
 			/// </summary>
-			internal void rh(global::Windows.UI.Xaml.Controls.TextBlock c19)
+			internal void SetUpTag2Text(global::Windows.UI.Xaml.Controls.TextBlock c19)
 			{
 				c19
 				.SetBinding(global::Windows.UI.Xaml.Controls.TextBlock.TextProperty
@@ -119,22 +119,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_Tag2",
 						},
-						pb ?? (pb = Tag2TextBinding)
+						_tag2TextBindingHandler ?? (_tag2TextBindingHandler = Tag2TextBinding)
 					)
 				);
-				oa._component_15 = c19;
+				Owner._component_15 = c19;
 				c19.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag2TextBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// Tag2 border visibility.
 			/// </summary>
-			internal void rj(global::Windows.UI.Xaml.Controls.Border c20)
+			internal void SetUpTag2Badge(global::Windows.UI.Xaml.Controls.Border c20)
 			{
 				c20
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -145,22 +145,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Tag2",
 						},
-						pc ?? (pc = Tag2VisibilityBinding)
+						_tag2VisibilityBindingHandler ?? (_tag2VisibilityBindingHandler = Tag2VisibilityBinding)
 					)
 				);
-				oa._component_16 = c20;
+				Owner._component_16 = c20;
 				c20.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag2VisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// Tag3 text.
 			/// </summary>
-			internal void rl(global::Windows.UI.Xaml.Controls.TextBlock c21)
+			internal void SetUpTag3Text(global::Windows.UI.Xaml.Controls.TextBlock c21)
 			{
 				c21
 				.SetBinding(global::Windows.UI.Xaml.Controls.TextBlock.TextProperty
@@ -171,22 +171,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_Tag3",
 						},
-						pd ?? (pd = Tag3TextBinding)
+						_tag3TextBindingHandler ?? (_tag3TextBindingHandler = Tag3TextBinding)
 					)
 				);
-				oa._component_17 = c21;
+				Owner._component_17 = c21;
 				c21.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag3TextBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// Tag3 border visibility.
 			/// </summary>
-			internal void rn(global::Windows.UI.Xaml.Controls.Border c22)
+			internal void SetUpTag3Badge(global::Windows.UI.Xaml.Controls.Border c22)
 			{
 				c22
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -197,16 +197,16 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Tag3",
 						},
-						pe ?? (pe = Tag3VisibilityBinding)
+						_tag3VisibilityBindingHandler ?? (_tag3VisibilityBindingHandler = Tag3VisibilityBinding)
 					)
 				);
-				oa._component_18 = c22;
+				Owner._component_18 = c22;
 				c22.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag3VisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
@@ -214,7 +214,7 @@ namespace ParallaxGalleryControl
 			/// component slot numbers follow separate sequences, so neither one can be worked out
 			/// from the other.
 			/// </summary>
-			internal void rp(global::Windows.UI.Xaml.Controls.TextBlock c23)
+			internal void SetUpTag5Text(global::Windows.UI.Xaml.Controls.TextBlock c23)
 			{
 				c23
 				.SetBinding(global::Windows.UI.Xaml.Controls.TextBlock.TextProperty
@@ -225,22 +225,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_Tag5",
 						},
-						pf ?? (pf = Tag5TextBinding)
+						_tag5TextBindingHandler ?? (_tag5TextBindingHandler = Tag5TextBinding)
 					)
 				);
-				oa._component_19 = c23;
+				Owner._component_19 = c23;
 				c23.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag5TextBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// Tag5 border visibility.
 			/// </summary>
-			internal void rr(global::Windows.UI.Xaml.Controls.Border c24)
+			internal void SetUpTag5Badge(global::Windows.UI.Xaml.Controls.Border c24)
 			{
 				c24
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -251,22 +251,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Tag5",
 						},
-						pg ?? (pg = Tag5VisibilityBinding)
+						_tag5VisibilityBindingHandler ?? (_tag5VisibilityBindingHandler = Tag5VisibilityBinding)
 					)
 				);
-				oa._component_20 = c24;
+				Owner._component_20 = c24;
 				c24.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding Tag5VisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// This text uses the TagE converter key and fills slot 21.
 			/// </summary>
-			internal void rt(global::Windows.UI.Xaml.Controls.TextBlock c25)
+			internal void SetUpTagEText(global::Windows.UI.Xaml.Controls.TextBlock c25)
 			{
 				c25
 				.SetBinding(global::Windows.UI.Xaml.Controls.TextBlock.TextProperty
@@ -277,22 +277,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_TagE",
 						},
-						ph ?? (ph = TagETextBinding)
+						_tagETextBindingHandler ?? (_tagETextBindingHandler = TagETextBinding)
 					)
 				);
-				oa._component_21 = c25;
+				Owner._component_21 = c25;
 				c25.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding TagETextBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// TagE border visibility.
 			/// </summary>
-			internal void rv(global::Windows.UI.Xaml.Controls.Border c26)
+			internal void SetUpTagEBadge(global::Windows.UI.Xaml.Controls.Border c26)
 			{
 				c26
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -303,23 +303,23 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_TagE",
 						},
-						pi ?? (pi = TagEVisibilityBinding)
+						_tagEVisibilityBindingHandler ?? (_tagEVisibilityBindingHandler = TagEVisibilityBinding)
 					)
 				);
-				oa._component_22 = c26;
+				Owner._component_22 = c26;
 				c26.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding TagEVisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// The date text is fully formatted inside the converter registered as
 			/// "JObjectConverter_DateTime". This control only passes the Item across.
 			/// </summary>
-			internal void rx(global::Windows.UI.Xaml.Controls.TextBlock c27)
+			internal void SetUpDateTimeText(global::Windows.UI.Xaml.Controls.TextBlock c27)
 			{
 				c27
 				.SetBinding(global::Windows.UI.Xaml.Controls.TextBlock.TextProperty
@@ -330,23 +330,23 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_DateTime",
 						},
-						pj ?? (pj = DateTimeTextBinding)
+						_dateTimeTextBindingHandler ?? (_dateTimeTextBindingHandler = DateTimeTextBinding)
 					)
 				);
-				oa._component_23 = c27;
+				Owner._component_23 = c27;
 				c27.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding DateTimeTextBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// The date border is shown or hidden by its own converter, so a missing date hides the
 			/// whole badge.
 			/// </summary>
-			internal void rz(global::Windows.UI.Xaml.Controls.Border c28)
+			internal void SetUpDateTimeBadge(global::Windows.UI.Xaml.Controls.Border c28)
 			{
 				c28
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -357,23 +357,23 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_DateTime",
 						},
-						pk ?? (pk = DateTimeVisibilityBinding)
+						_dateTimeVisibilityBindingHandler ?? (_dateTimeVisibilityBindingHandler = DateTimeVisibilityBinding)
 					)
 				);
-				oa._component_24 = c28;
+				Owner._component_24 = c28;
 				c28.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding DateTimeVisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// The duration text comes from the converter registered as "JObjectConverter_Seconds".
 			/// The unit shown and any humanized wording are decided there, not here.
 			/// </summary>
-			internal void sc(global::Windows.UI.Xaml.Controls.TextBlock c29)
+			internal void SetUpSecondsText(global::Windows.UI.Xaml.Controls.TextBlock c29)
 			{
 				c29
 				.SetBinding(global::Windows.UI.Xaml.Controls.TextBlock.TextProperty
@@ -384,22 +384,22 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_Seconds",
 						},
-						pl ?? (pl = SecondsTextBinding)
+						_secondsTextBindingHandler ?? (_secondsTextBindingHandler = SecondsTextBinding)
 					)
 				);
-				oa._component_25 = c29;
+				Owner._component_25 = c29;
 				c29.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding SecondsTextBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// Duration border visibility.
 			/// </summary>
-			internal void se(global::Windows.UI.Xaml.Controls.Border c30)
+			internal void SetUpSecondsBadge(global::Windows.UI.Xaml.Controls.Border c30)
 			{
 				c30
 				.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty
@@ -410,16 +410,16 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Seconds",
 						},
-						pm ?? (pm = SecondsVisibilityBinding)
+						_secondsVisibilityBindingHandler ?? (_secondsVisibilityBindingHandler = SecondsVisibilityBinding)
 					)
 				);
-				oa._component_26 = c30;
+				Owner._component_26 = c30;
 				c30.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding SecondsVisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
@@ -427,7 +427,7 @@ namespace ParallaxGalleryControl
 			/// two bindings are set one after the other on the same element before it is stored in
 			/// its slot.
 			/// </summary>
-			internal void sg(global::Windows.UI.Xaml.Controls.ContentControl c31)
+			internal void SetUpButton1(global::Windows.UI.Xaml.Controls.ContentControl c31)
 			{
 				c31
 				.SetBinding(global::Windows.UI.Xaml.Controls.ContentControl.ContentProperty
@@ -438,7 +438,7 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_Button1",
 						},
-						pn ?? (pn = Button1ContentBinding)
+						_button1ContentBindingHandler ?? (_button1ContentBindingHandler = Button1ContentBinding)
 					)
 				);
 				// Visibility is set after content, but each binding stands on its own. Either one
@@ -452,10 +452,10 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Button1",
 						},
-						po ?? (po = Button1VisibilityBinding)
+						_button1VisibilityBindingHandler ?? (_button1VisibilityBindingHandler = Button1VisibilityBinding)
 					)
 				);
-				oa._component_27 = c31;
+				Owner._component_27 = c31;
 				c31.CreationComplete();
 			}
 
@@ -465,7 +465,7 @@ namespace ParallaxGalleryControl
 			/// </summary>
 			internal global::Windows.UI.Xaml.Data.Binding Button1ContentBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
@@ -473,14 +473,14 @@ namespace ParallaxGalleryControl
 			/// </summary>
 			internal global::Windows.UI.Xaml.Data.Binding Button1VisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
 			/// The second action control is wired the same way as the first, with Button2 keys, and
 			/// is stored in slot 28, the last one written here.
 			/// </summary>
-			internal void sj(global::Windows.UI.Xaml.Controls.ContentControl c32)
+			internal void SetUpButton2(global::Windows.UI.Xaml.Controls.ContentControl c32)
 			{
 				c32
 				.SetBinding(global::Windows.UI.Xaml.Controls.ContentControl.ContentProperty
@@ -491,7 +491,7 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectConverter_Button2",
 						},
-						pp ?? (pp = Button2ContentBinding)
+						_button2ContentBindingHandler ?? (_button2ContentBindingHandler = Button2ContentBinding)
 					)
 				);
 				c32
@@ -503,10 +503,10 @@ namespace ParallaxGalleryControl
 							Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), GlobalStaticResources.__ParseContext_),
 							ConverterParameter = "JObjectVConverter_Button2",
 						},
-						pq ?? (pq = Button2VisibilityBinding)
+						_button2VisibilityBindingHandler ?? (_button2VisibilityBindingHandler = Button2VisibilityBinding)
 					)
 				);
-				oa._component_28 = c32;
+				Owner._component_28 = c32;
 				c32.CreationComplete();
 			}
 
@@ -515,7 +515,7 @@ namespace ParallaxGalleryControl
 			/// </summary>
 			internal global::Windows.UI.Xaml.Data.Binding Button2ContentBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 
 			/// <summary>
@@ -523,7 +523,7 @@ namespace ParallaxGalleryControl
 			/// </summary>
 			internal global::Windows.UI.Xaml.Data.Binding Button2VisibilityBinding(global::Windows.UI.Xaml.Data.Binding ___b)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, oa, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(___b, Owner, ___ctx => { var ctx = ___ctx as global::ParallaxGalleryControl.GenericJSON2Control; return ctx != null ? ctx.Item : default; }, null, new[] { "Item" });
 			}
 		}
 	}

@@ -2,9 +2,9 @@ namespace ParallaxGalleryControl
 {
 	public sealed partial class GenericJSON2Control : global::Windows.UI.Xaml.Controls.UserControl, global::System.ComponentModel.INotifyPropertyChanged, global::ParallaxGalleryControl.JSONViewUpdater
 	{
-		private sealed partial class u
+		private sealed partial class ElementBindings
 		{
-			internal void sm(global::Windows.UI.Xaml.Controls.ContentControl contentControl)
+			internal void SetUpButton3(global::Windows.UI.Xaml.Controls.ContentControl contentControl)
 			{
 				var contentBinding = new global::Windows.UI.Xaml.Data.Binding
 				{
@@ -12,7 +12,7 @@ namespace ParallaxGalleryControl
 					Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), global::ParallaxGalleryControl.GlobalStaticResources.__ParseContext_),
 					ConverterParameter = "JObjectConverter_Button3"
 				};
-				var contentHandler = pr ?? (pr = new global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApplyHandler(ApplyContentItemBinding));
+				var contentHandler = _contentItemBindingHandler ?? (_contentItemBindingHandler = new global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApplyHandler(ApplyContentItemBinding));
 				contentControl.SetBinding(global::Windows.UI.Xaml.Controls.ContentControl.ContentProperty, global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApply(contentBinding, contentHandler));
 
 				var visibilityBinding = new global::Windows.UI.Xaml.Data.Binding
@@ -21,16 +21,16 @@ namespace ParallaxGalleryControl
 					Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), global::ParallaxGalleryControl.GlobalStaticResources.__ParseContext_),
 					ConverterParameter = "JObjectVConverter_Button3"
 				};
-				var visibilityHandler = ps ?? (ps = new global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApplyHandler(ApplyVisibilityItemBinding));
+				var visibilityHandler = _visibilityItemBindingHandler ?? (_visibilityItemBindingHandler = new global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApplyHandler(ApplyVisibilityItemBinding));
 				contentControl.SetBinding(global::Windows.UI.Xaml.UIElement.VisibilityProperty, global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApply(visibilityBinding, visibilityHandler));
 
-				oa._component_29 = contentControl;
+				Owner._component_29 = contentControl;
 				contentControl.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding ApplyContentItemBinding(global::Windows.UI.Xaml.Data.Binding binding)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(binding, oa, context =>
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(binding, Owner, context =>
 				{
 					var control = context as GenericJSON2Control;
 					return control == null ? null : control.Item;
@@ -39,14 +39,14 @@ namespace ParallaxGalleryControl
 
 			internal global::Windows.UI.Xaml.Data.Binding ApplyVisibilityItemBinding(global::Windows.UI.Xaml.Data.Binding binding)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(binding, oa, context =>
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(binding, Owner, context =>
 				{
 					var control = context as GenericJSON2Control;
 					return control == null ? null : control.Item;
 				}, null, new[] { "Item" });
 			}
 
-			internal void sp(global::Windows.UI.Xaml.Controls.Border border)
+			internal void SetUpRootBorder(global::Windows.UI.Xaml.Controls.Border border)
 			{
 				var thicknessBinding = new global::Windows.UI.Xaml.Data.Binding
 				{
@@ -54,26 +54,26 @@ namespace ParallaxGalleryControl
 					Converter = (global::Windows.UI.Xaml.Data.IValueConverter)global::Uno.UI.ResourceResolverSingleton.Instance.ResolveResourceStatic("FuncConverter", typeof(global::Windows.UI.Xaml.Data.IValueConverter), global::ParallaxGalleryControl.GlobalStaticResources.__ParseContext_),
 					ConverterParameter = "BoolToThicknessConverter_3-0"
 				};
-				var thicknessHandler = pt ?? (pt = new global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApplyHandler(ApplyBorderThicknessDebugBinding));
+				var thicknessHandler = _borderThicknessDebugBindingHandler ?? (_borderThicknessDebugBindingHandler = new global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApplyHandler(ApplyBorderThicknessDebugBinding));
 				border.SetBinding(global::Windows.UI.Xaml.Controls.Border.BorderThicknessProperty, global::Uno.UI.Helpers.Xaml.ApplyExtensions.BindingApply(thicknessBinding, thicknessHandler));
 
-				oa._component_30 = border;
+				Owner._component_30 = border;
 				border.CreationComplete();
 			}
 
 			internal global::Windows.UI.Xaml.Data.Binding ApplyBorderThicknessDebugBinding(global::Windows.UI.Xaml.Data.Binding binding)
 			{
-				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(binding, oa, context =>
+				return global::Uno.UI.Xaml.BindingHelper.SetBindingXBindProvider(binding, Owner, context =>
 				{
 					var control = context as GenericJSON2Control;
 					return control == null ? null : (object)control.Debug;
 				}, null, new[] { "Debug" });
 			}
 
-			internal void sr(global::Windows.UI.Xaml.FrameworkElement sender, object args)
+			internal void OnLoading(global::Windows.UI.Xaml.FrameworkElement sender, object args)
 			{
-				oa.Bindings.Update();
-				oa.Bindings.UpdateResources();
+				Owner.Bindings.Update();
+				Owner.Bindings.UpdateResources();
 			}
 		}
 
