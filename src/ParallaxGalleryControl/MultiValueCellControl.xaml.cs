@@ -48,22 +48,22 @@ namespace ParallaxGalleryControl
             this.combo.SelectionChanged += this.ComboBox_SelectionChanged;
         }
 
-        private int GetIndex(Item b)
+        private int GetIndex(Item item)
         {
-            if (b.Type == "MultiValue")
+            if (item.Type == "MultiValue")
             {
-                var p = Initializer.CurrentOption.DefaultSettingsAccessor;
+                var accessor = Initializer.CurrentOption.DefaultSettingsAccessor;
 
-                if (p != null)
+                if (accessor != null)
                 {
                     // Falls back to DefaultValue when no value is stored under Key.
-                    var a = p.GetValue(b.Key, b.DefaultValue);
+                    var value = accessor.GetValue(item.Key, item.DefaultValue);
 
-                    return b.Values.Select(c => c.Key).ToList().IndexOf(a);
+                    return item.Values.Select(c => c.Key).ToList().IndexOf(value);
                 }
                 else
                 {
-                    return b.Values.Select(c => c.Key).ToList().IndexOf(b.DefaultValue);
+                    return item.Values.Select(c => c.Key).ToList().IndexOf(item.DefaultValue);
                 }
             }
             return -1;
@@ -72,12 +72,12 @@ namespace ParallaxGalleryControl
         public void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             // Only the first added item is saved, and only when it is an Item.
-            if (e.AddedItems?.FirstOrDefault() is Item c)
+            if (e.AddedItems?.FirstOrDefault() is Item chosen)
             {
-                var p = Initializer.CurrentOption.DefaultSettingsAccessor;
-                if (p != null)
+                var accessor = Initializer.CurrentOption.DefaultSettingsAccessor;
+                if (accessor != null)
                 {
-                    p.SetValue(VM._item.Key, c.Key);
+                    accessor.SetValue(VM._item.Key, chosen.Key);
                 }
             }
         }
